@@ -540,7 +540,7 @@ namespace TALTEVIO
             }
         }
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void Form1_FormClosingSave(object sender, FormClosingEventArgs e)
         {
             if (!AutoClosingFLG)
             {

@@ -11,8 +11,6 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 
 using TALTEVIO;
-using pl = TALTEVIO.PrintLibrary;
-using rd = TALTEVIO.RFID_Decl;
 
 namespace TALTEVIO
 {
@@ -601,6 +599,7 @@ namespace TALTEVIO
             MessageBoxIcon.Question, MessageBoxDefaultButton.Button1 );
          if( result == DialogResult.OK )
          {
+            Form1_FormClosingSave( sender,e );                                  // RunEN, settings, Form0 for good
             if( FrmAlert.IsDisposed == false )                                  // Close Form0
                this.FrmAlert.Close( );                                          // 
             Application.Exit( );                                                // Close Main
