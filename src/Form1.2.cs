@@ -56,6 +56,7 @@ namespace TALTEVIO
 
 		private void timer1_Tick(object sender, EventArgs e)
 		{
+			SP_Poll();
 			// Settings flagged for saving are written here on the next tick rather than at the
 			// place that set the flag.
 			if (SaveAlertFL)
@@ -239,12 +240,12 @@ namespace TALTEVIO
 		{
 			CmBx_BLK_VertPozRdBK.BackColor = System.Drawing.Color.Yellow;
 			B_SaveRBK_Kor.Enabled = true;
-			B_CancelKor.Focus();
+			B_CancelRBK_Kor.Focus();
 		}
 
 		private void CmBx_BLK_VertPozRdBK_DropDownClosed(object sender, EventArgs e)
 		{
-			B_CancelKor.Focus();
+			B_CancelRBK_Kor.Focus();
 		}
 
 		private void NUD_BL_VertPozFindRF_ValueChanged(object sender, EventArgs e)
@@ -823,8 +824,8 @@ namespace TALTEVIO
 			// A negative result means no sheet, and it is still stored in LisLen below.
 			if (num >= 0)
 			{
-				// Uses the same integer scaling without the division by 10, e.g. 2400 gives 2540.
-				AnswerTxt = "OK - Длина листа " + num + " точек  " + (num * 254 / 240) + " мм";
+				// The same scaling, e.g. 2400 gives 254.0.
+				AnswerTxt = "OK - Длина листа " + num + " точек  " + (num * 254 / 240 / 10f).ToString("F1") + " мм";
 				// On the old adapter the length text is replaced even when a value came back.
 				if (OldAdpVer_FLG)
 				{

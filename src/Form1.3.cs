@@ -613,7 +613,7 @@ namespace TALTEVIO
                 // Each sheet is decoded from the fixed file in code page 1251, and the command
                 // bytes are converted back through the same encoding, so each byte maps to one
                 // char and back unchanged.
-                Srd = new StreamReader("C:\\ExDir\\Data.out", oEnc1251);
+                Srd = new StreamReader(OUT_FileName, oEnc1251);
                 while (!Srd.EndOfStream)
                 {
                     Prp.HeadFrm = "Загрузка листа для печати";

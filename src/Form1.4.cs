@@ -41,7 +41,7 @@ private void PR_Print()
         }
 
         // чтение и запуск на печать файла черновика
-        Srd = new StreamReader("C:\\ExDir\\Data.out", oEnc1251);
+        Srd = new StreamReader(OUT_FileName, oEnc1251);
         string ss = Srd.ReadToEnd();
         Srd.Close();
 
@@ -664,6 +664,8 @@ private void PR_BARprint()
     switch (AnswerKadr[1])
     {
         case 0x30:
+            SetAwB(0);
+            AnswerTxt = "OK - ШТРИХ код отпечатан";
             break;
 
         case 0x46:

@@ -116,8 +116,10 @@ namespace TALTEVIO
 			VtRf_AbsBlock_AuthE2();
 			if(RF_Status != 0) return;
 			MifareStandard_Write();
-			if(AwB[0] != 0)
+			if(RF_Status != 0)
 			{
+				SetAwB(15); AddAwB(0xB1); AddAwB(3);
+				AnswerTxt = "ERROR - Ошибка записи блока - " + RF_Status.ToString("X2");
 				return;
 			}
 			AnswerTxt = "Блок записат OK";
@@ -149,6 +151,7 @@ namespace TALTEVIO
 				FrmAlert.DPC_I("4 Сравнить");
 				// The block read back replaces BlockBuf, so the written copy kept in step 2 is
 				// compared against it.
+				System.Buffer.BlockCopy(AnswerKadr, 4, BlockBuf, 0, 16);
 				if((SaveBlockBuf.SequenceEqual(BlockBuf)))
 				{
 					FrmAlert.DPC_I("COMPARE - OK");
@@ -211,6 +214,7 @@ namespace TALTEVIO
 			WriteBlk_flg = false;
 			Z_Point = 0;
 			VtRf_WriteZnew(Prp.MI_FirstSect, Prp.MI_LastSect);
+			if(AwB[0] == 0) AnswerTxt = "Зона записана OK";
 		}
 
 		//****** Проверка записи Z-Зоны *********************  
@@ -231,7 +235,7 @@ namespace TALTEVIO
 				VtRf_SelectKey(1);
 				VtRf_ReadZnew(Prp.MI_FirstSect, Prp.MI_LastSect);
 				if(AwB[0] != 0) return;
-				SaveZonaBuf("C:\\ExDir\\Data.tst");
+				SaveZonaBuf(Path.Combine(ExDir, "Data.tst"));
 				FrmAlert.DPC_I("4 Сравнить");
 				System.Buffer.BlockCopy(ZonaBuf, 0, CompareZonaBuf, 0, Z_Length);
 				if((SavedZonaBuf.SequenceEqual(CompareZonaBuf)))
@@ -675,10 +679,9 @@ namespace TALTEVIO
 		{
 			// check parameters
 			if(t_out == 0) t_out = 100;
-			// TO_RfCmd counts retries of about 10 time units each. Example: 100 gives 10 tries.
-			// Nothing inside the loop decrements it here.
-			TO_RfCmd = t_out / 10;
-			while(TO_RfCmd != 0)
+			// One try per 10 time units. Example: 100 gives 10 tries.
+			int tries = t_out / 10;
+			while(tries-- > 0)
 			{
 				// get state
 				CLSCRF_GetState();

@@ -114,7 +114,7 @@ namespace TALTEVIO
         }
       
         /// <summary>
-        /// Builds an outgoing frame in SpOutBuf. The layout is an optional 0xAA sync byte, then
+        /// Builds an outgoing frame in OutKadrBuf. The layout is an optional 0xAA sync byte, then
         /// 0xFD, then the stuffed body (0, frame number, data), then the CRC low and high bytes,
         /// then 0xFE. The CRC covers only the 0, the frame number and the data, and is computed on
         /// the bytes before stuffing.
@@ -160,8 +160,8 @@ namespace TALTEVIO
         {
             try
             {
-                serialPort1.Write(SpOutBuf, 0, SpOutBufCount);
-                DumpBufShort(HeadOut[(int)Prp.SP_Mode], SpOutBuf, 0, SpOutBufCount);
+                serialPort1.Write(OutKadrBuf, 0, SpOutBufCount);
+                DumpBufShort(HeadOut[(int)Prp.SP_Mode], OutKadrBuf, 0, SpOutBufCount);
                 return true;
             }
             catch (Exception ex)
@@ -214,6 +214,7 @@ namespace TALTEVIO
                     while ((TO_RfCmd != 0) && (AnswerReadyFLG == false))
                     {
                         Application.DoEvents();
+                        SP_Poll();
                     }
                     if (TO_RfCmd == 0)
                     {
@@ -276,14 +277,14 @@ namespace TALTEVIO
             {
                 // The optional 0xAA lead byte comes before the start marker and is neither stuffed
                 // nor part of the CRC.
-                SpOutBuf[SpOutBufCount] = 0xAA;
+                OutKadrBuf[SpOutBufCount] = 0xAA;
                 SpOutBufCount++;
             }
         }
 
         private void AddKaB(byte b)
         {
-            SpOutBuf[SpOutBufCount] = b;
+            OutKadrBuf[SpOutBufCount] = b;
             SpOutBufCount++;
         }
 
@@ -558,26 +559,28 @@ namespace TALTEVIO
         {
             try
             {
-                if (Directory.Exists("C:\\ExDir\\"))
+                if (Directory.Exists(ExDir))
                 {
-                    if (!File.Exists("C:\\ExDir\\RunEN"))
+                    if (!File.Exists(Path.Combine(ExDir, "RunEN")))
                     {
-                        File.WriteAllText("C:\\ExDir\\RunEN", "0");
+                        File.WriteAllText(Path.Combine(ExDir, "RunEN"), "0");
                     }
-                    // FileShare.None holds this file for as long as the program runs. A second
-                    // copy fails to open it and lands in the catch below, which reports that the
+                    // FileShare.None and the lock hold this file for as long as the program runs
+                    // (Mono enforces only the lock between processes). A second copy fails to
+                    // open or lock it and lands in the catch below, which reports that the
                     // program is already running.
                     fs_Run
-                        = new FileStream("C:\\ExDir\\RunEN",
+                        = new FileStream(Path.Combine(ExDir, "RunEN"),
                         FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
+                    fs_Run.Lock(0, 1);
                     // Watching only starts once the folder is known to exist.
-                    FileSystemWatcher1.Path = "C:\\ExDir";
+                    FileSystemWatcher1.Path = ExDir;
                     return true;
                 }
                 else
                 {
 
-                    string mes = "Прекрашена работа программы <S_Print>\n Папка C:\\ExDir не найдена";
+                    string mes = "Прекрашена работа программы <S_Print>\n Папка " + ExDir + " не найдена";
                     string cap = "<S_Print>";
                     MessageBoxButtons buttons = MessageBoxButtons.OK;
                     DialogResult result;
@@ -662,7 +665,7 @@ namespace TALTEVIO
         {
             try
             {
-                string[] filesAddr = Directory.GetFiles("C:\\ExDir", "*.cmd");
+                string[] filesAddr = Directory.GetFiles(ExDir, "*.cmd");
                 byte[] data;
                 foreach (string namef in filesAddr)
                 {
@@ -781,7 +784,7 @@ namespace TALTEVIO
             // only at the end. That way the status file appears only once its content is complete.
             // DeleteAnswerFile removed any old copy, since File.Move fails if the target exists.
             File.WriteAllText(ANSWER_FileName, Ans);            // Выдача ответа в конце задачи
-            File.WriteAllText("C:\\ExDir\\Answer.txt", AnswerTxt);       // Выдачы ответа в текстовом виде
+            File.WriteAllText(Path.Combine(ExDir, "Answer.txt"), AnswerTxt);       // Выдачы ответа в текстовом виде
             FrmAlert.DPC_I("Answer <" + Ans + ">");
             FrmAlert.DPC(AnswerTxt);
             // Leftover command files are cleared before the status file appears and before events

@@ -858,7 +858,7 @@ namespace TALTEVIO {
             this.FileSystemWatcher1.EnableRaisingEvents = true;
             this.FileSystemWatcher1.Filter = "*.cmd";
             this.FileSystemWatcher1.NotifyFilter = System.IO.NotifyFilters.FileName;
-            this.FileSystemWatcher1.Path = "C:\\";
+            this.FileSystemWatcher1.Path = System.IO.Path.GetPathRoot(ExDir);
             this.FileSystemWatcher1.SynchronizingObject = this;
             this.FileSystemWatcher1.Changed += new System.IO.FileSystemEventHandler(this.FileSystemWatcher1_Changed);
             this.FileSystemWatcher1.Created += new System.IO.FileSystemEventHandler(this.FileSystemWatcher1_Created);

@@ -31,11 +31,12 @@ namespace TALTEVIO
       public byte[] AwB = new byte[ 256 ];                                      // Answer
 //.......................................................................
       string[] Par = new string[] {"Par0","Par1","Par2","Par3","Par4","Par5"};  // Title Auto Parameters to Save in setting
-      public string INP_FileName = "C:\\ExDir\\Data.inp";                       // File name for Main Input (from Exchange_Dir)
-      public string OUT_FileName = "C:\\ExDir\\Data.out";                       // File name for Main Output (to Exchenge_Dir)
-      public string STATUS_FileName = "C:\\ExDir\\Status.ans";                  // File name for Status
-      public string EXEC_FileName = "C:\\ExDir\\Instruct.cmd";                  // File name for Instructions
-      public string ANSWER_FileName = "C:\\ExDir\\Answer.tmp";                  //
+      internal static string ExDir = Path.DirectorySeparatorChar == '\\' ? "C:\\ExDir" : "/ExDir"; // Exchange_Dir
+      public string INP_FileName = Path.Combine( ExDir,"Data.inp" );           // File name for Main Input (from Exchange_Dir)
+      public string OUT_FileName = Path.Combine( ExDir,"Data.out" );           // File name for Main Output (to Exchenge_Dir)
+      public string STATUS_FileName = Path.Combine( ExDir,"Status.ans" );      // File name for Status
+      public string EXEC_FileName = Path.Combine( ExDir,"Instruct.cmd" );      // File name for Instructions
+      public string ANSWER_FileName = Path.Combine( ExDir,"Answer.tmp" );      //
       public static Int32 TO_PrCmd;                                             // Time out sending TxData into Printer
       public static Int32 TO_Ready;                                             // Time out waiting for Ready
       public static Int32 TO_RfCmd;                                             // Time out send/receive RFID command
@@ -453,6 +454,8 @@ namespace TALTEVIO
       private System.Windows.Forms.ToolStripMenuItem saveTabToolStripMenuItem;
       private System.Windows.Forms.Panel panel3;
       private System.Windows.Forms.Button button_WritePar;
+      private System.Windows.Forms.Button button_ReadPar;
+      private System.Windows.Forms.Button button_ExistPar;
       private System.Windows.Forms.Label label51;
       private System.Windows.Forms.Label label50;
       private System.Windows.Forms.Label label43;
@@ -480,7 +483,7 @@ namespace TALTEVIO
          InitializeComponent( );
          // The shared settings file is read from the startup folder, while IniFile_Path set in
          // Form1_Load points to config.ini next to the executable; the two files are separate.
-         cfg = new ConfigIni( Application.StartupPath + "\\AllUsers.ini" );
+         cfg = new ConfigIni( Path.Combine( Application.StartupPath,"AllUsers.ini" ) );
 
          // Turns off the cross-thread check for every control in the process, so serial-port,
          // watcher and worker callbacks can touch controls without Invoke; nothing here marshals
@@ -507,20 +510,16 @@ namespace TALTEVIO
          this.Text = FormHeadText + WorkModeText;
 //.......................................................................  
          string path = Application.ExecutablePath;
-         // LastIndexOf returns the position of the final backslash; n++ keeps that position for
-         // the directory part and then moves one past it for the file name.
-         int n = path.LastIndexOf("\\");
-         int m = path.Length;
-         // Example: for "C:\Tools\zPrint.exe", n is 8, App_Path is "C:\Tools" with no trailing
+         // Example: for "C:\Tools\zPrint.exe", App_Path is "C:\Tools" with no trailing
          // backslash, and App_Name is "zPrint.exe".
-         App_Path = path.Substring( 0,n++ );                                    // !! Director Path WITHOUT last "\\"
-         App_Name = path.Substring( n );
+         App_Path = Path.GetDirectoryName( path );                              // !! Director Path WITHOUT last separator
+         App_Name = Path.GetFileName( path );
          // Drops the last four characters, i.e. ".exe", so a name of "zPrint.exe" gives "zPrint";
          // this assumes a three-letter extension.
          App_Title = App_Name.Substring( 0,App_Name.Length - 4 );
-         // Paths built from App_Path must add their own backslash because App_Path has none at the
-         // end.
-         IniFile_Path = App_Path + "\\config.ini";
+         // Paths built from App_Path join it with Path.Combine because App_Path has no separator
+         // at the end.
+         IniFile_Path = Path.Combine( App_Path,"config.ini" );
          try
          {
             // Loading order matters: directories and RFID first, then the printer offset
@@ -530,6 +529,7 @@ namespace TALTEVIO
             LoadAllUsers_Setting( );                                               // Printer Sonfigeration (Offset Pozs)
             LoadPAR_BL_LQS( );
             LoadDefParTest( );
+            LoadItems_SerialPort( );
 //............................. for RTS
             RTS_EnableFL = true;
             switch( serialPort1.Handshake )
@@ -540,7 +540,6 @@ namespace TALTEVIO
                   break;
 
             }
-            LoadItems_SerialPort( );
             // Code page 1251 is used for text sent and received through the port, so Cyrillic
             // strings map to single bytes.
             serialPort1.Encoding = System.Text.Encoding.GetEncoding( 1251 );
@@ -564,11 +563,11 @@ namespace TALTEVIO
 //.............................
             ReaderSetKeys( );           
 //.............................
-            File.Delete( "C:\\ExDir\\instr0.cmd" );
+            File.Delete( Path.Combine( ExDir,"instr0.cmd" ) );
             EnableExecSM_FLG = true;
             // AppendAllText creates the file if it does not exist; since it was just deleted, the
             // file ends up holding only "0".
-            File.AppendAllText( "C:\\ExDir\\instr0.cmd", "0" );
+            File.AppendAllText( Path.Combine( ExDir,"instr0.cmd" ), "0" );
          }
          catch( Exception ex )
          {
@@ -581,6 +580,9 @@ namespace TALTEVIO
 //**********************************************************************
       private void Form1_FormClosing( object sender,FormClosingEventArgs e )
       {
+         // The Application.Exit calls below raise this event again (on Mono with no end).
+         if( e.CloseReason == CloseReason.ApplicationExitCall )
+            return;
          if( AutoClosingFLG )                                                   // i.e. : Bad System Work
          {
             // Closing a disposed form would throw, so the alert window is closed only while it
@@ -669,17 +671,14 @@ namespace TALTEVIO
                                      "All Files (*.*)|*.*";
             OpenFileDialog1.Title = "Выберите файл команды для выполнения";
             OpenFileDialog1.ValidateNames = true;
-            OpenFileDialog1.InitialDirectory = "C:\\ExDir\\ARF_Instr\\";
+            OpenFileDialog1.InitialDirectory = Path.Combine( ExDir,"ARF_Instr" );
             if( OpenFileDialog1.ShowDialog( ) == DialogResult.OK )
             {
                string fn = OpenFileDialog1.FileName;
                // Only the file name of the chosen file is kept; it is placed in the exchange
                // folder, where the instruction watcher picks it up.
-               int n = fn.LastIndexOf("\\" );           // Для 0.7.1.29
-               // Example: "C:\ExDir\ARF_Instr\print.cmd" gives n at the last backslash and fn
-               // becomes "C:\ExDIR\print.cmd"; Windows paths ignore case, so this is the same
-               // folder as ExDir.
-               fn = "C:\\ExDIR" + fn.Substring( n );    // Для 0.7.1.29
+               // Example: "C:\ExDir\ARF_Instr\print.cmd" becomes "C:\ExDir\print.cmd".
+               fn = Path.Combine( ExDir,Path.GetFileName( fn ) );    // Для 0.7.1.29
 
                // Any earlier file of the same name is removed first, so the copy is written as a
                // new file and the watcher sees it created.
@@ -700,11 +699,11 @@ namespace TALTEVIO
                do
                {
                   Application.DoEvents( );
-               } while( !File.Exists( "C:\\ExDir\\status.ans" ) );
-               // The status file is renamed to status.777, so the next run of this item waits for
-               // a fresh status.ans. File.Move throws if status.777 already exists, and that case
+               } while( !File.Exists( STATUS_FileName ) );
+               // The status file is renamed to Status.777, so the next run of this item waits for
+               // a fresh Status.ans. File.Move throws if Status.777 already exists, and that case
                // ends up in the catch below.
-               File.Move( "C:\\ExDir\\status.ans","C:\\ExDir\\status.777" );  
+               File.Move( STATUS_FileName,Path.Combine( ExDir,"Status.777" ) );  
                FrmAlert.DPC_D( "End execute Instr" );
             }
          }

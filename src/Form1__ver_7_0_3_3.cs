@@ -873,12 +873,12 @@ namespace TALTEVIO
         {
             // File.Delete does not throw when the file is missing, so the file is always recreated
             // from SqCmd_Instr0.
-            File.Delete(@"C:\ExDir\TestClr.cmd");
+            File.Delete(Path.Combine(ExDir, "TestClr.cmd"));
 
             // The flag is set before the command file appears.
             EnableExecSM_FLG = true;
 
-            FileStream fs = File.Create(@"C:\ExDir\TestClr.cmd");
+            FileStream fs = File.Create(Path.Combine(ExDir, "TestClr.cmd"));
             fs.Write(SqCmd_Instr0, 0, SqCmd_Instr0.Length);
             Thread.Sleep(10);
             fs.Close();

@@ -741,7 +741,7 @@ namespace TALTEVIO
       this.B_PR_Print.TabIndex = 34;
       this.B_PR_Print.Text = "PR_PrintD";
       this.B_PR_Print.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-      this.toolTip_PrTest.SetToolTip(this.B_PR_Print, "ПЕЧАТЬ ТЕКСТА ИЗ ФАЙЛА C:\\ExDir\\Data.out\r\n             В ВЫБРАННУЮ ЗОНУ БЛАНКА");
+      this.toolTip_PrTest.SetToolTip(this.B_PR_Print, "ПЕЧАТЬ ТЕКСТА ИЗ ФАЙЛА " + OUT_FileName + "\r\n             В ВЫБРАННУЮ ЗОНУ БЛАНКА");
       this.B_PR_Print.UseVisualStyleBackColor = true;
       this.B_PR_Print.Click += new System.EventHandler(this.B_PR_Print_Click);
       this.B_PR_DocPrint.Location = new System.Drawing.Point(562, 67);
@@ -751,7 +751,7 @@ namespace TALTEVIO
       this.B_PR_DocPrint.TabIndex = 33;
       this.B_PR_DocPrint.Text = "PR_DocPrint";
       this.B_PR_DocPrint.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-      this.toolTip_PrTest.SetToolTip(this.B_PR_DocPrint, "ПЕЧАТЬ ДОКУМЕНТА ИЗ ФАЙЛА C:\\ExDir\\Data.out\r\n                      НА ЛИСТАХ ФОРМАТА А4");
+      this.toolTip_PrTest.SetToolTip(this.B_PR_DocPrint, "ПЕЧАТЬ ДОКУМЕНТА ИЗ ФАЙЛА " + OUT_FileName + "\r\n                      НА ЛИСТАХ ФОРМАТА А4");
       this.B_PR_DocPrint.UseVisualStyleBackColor = true;
       this.B_PR_DocPrint.Click += new System.EventHandler(this.B_PR_DocPrint_Click);
       this.B_PR_ReadBAR.Location = new System.Drawing.Point(347, 21);
@@ -761,7 +761,7 @@ namespace TALTEVIO
       this.B_PR_ReadBAR.TabIndex = 41;
       this.B_PR_ReadBAR.Text = "PR_ReadBAR";
       this.B_PR_ReadBAR.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-      this.toolTip_PrTest.SetToolTip(this.B_PR_ReadBAR, "ЧТЕНИЕ ШТРИХОВЫХ КОДОВ БЛАНКА\r\nВ ФАЙЛ C;\\ExDir\\Data.inp");
+      this.toolTip_PrTest.SetToolTip(this.B_PR_ReadBAR, "ЧТЕНИЕ ШТРИХОВЫХ КОДОВ БЛАНКА\r\nВ ФАЙЛ " + INP_FileName);
       this.B_PR_ReadBAR.UseVisualStyleBackColor = true;
       this.B_PR_ReadBAR.Click += new System.EventHandler(this.B_PR_ReadBAR_Click);
       this.B_PR_PrintBAR.Location = new System.Drawing.Point(347, 67);
@@ -771,7 +771,7 @@ namespace TALTEVIO
       this.B_PR_PrintBAR.TabIndex = 42;
       this.B_PR_PrintBAR.Text = "PR_PrintBAR";
       this.B_PR_PrintBAR.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-      this.toolTip_PrTest.SetToolTip(this.B_PR_PrintBAR, "ПЕЧАТЬ ШТРИХОВЫХ КОДОВ \r\nИЗ ФАЙЛА C;\\ExDir\\Data.out");
+      this.toolTip_PrTest.SetToolTip(this.B_PR_PrintBAR, "ПЕЧАТЬ ШТРИХОВЫХ КОДОВ \r\nИЗ ФАЙЛА " + OUT_FileName);
       this.B_PR_PrintBAR.UseVisualStyleBackColor = true;
       this.B_PR_PrintBAR.Click += new System.EventHandler(this.B_PR_PrintBAR_Click);
       this.label36.AutoSize = true;
