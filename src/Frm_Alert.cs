@@ -32,7 +32,7 @@ namespace TALTEVIO
         private string LogFileName;
         internal int MAXTERMSIZE = 0x5dc0;
         private static ArrayList Msg_Collection = new ArrayList();
-        private Encoding oEnc1251 = Encoding.GetEncoding(0x4e5);
+        private Encoding oEnc1251 = Encoding.GetEncoding(0x4e3);
         public Semaphore _SemMsgColl;
         private BackgroundWorker backgroundWorker1;
         private ContextMenuStrip contextMenuStrip1;
@@ -87,15 +87,17 @@ namespace TALTEVIO
                             // _ID is a byte but num is a short, so the same value also selects the
                             // ShowMessage(string, short) overload; 5 is ID_Text.
                             num = msg_alert._ID;
+                            // Each message is shown from AL_ShowLevel and logged from AL_LogLevel.
+                            bool show = num >= Prp.AL_ShowLevel;
                             // Text messages (ID 5) carry no timestamp and are drawn whole in the
                             // ID 2 colour. Every other level gets its time in the level colour,
                             // then " - " and the text in the ID 2 colour.
-                            if (num == 5)
+                            if (num == 5 && show)
                             {
                                 str = msg_alert._Text + "\r\n";
                                 this.ShowMessage(str, (byte) 2);
                             }
-                            else
+                            else if (show)
                             {
                                 str = msg_alert._Time.ToLongTimeString();
                                 this.ShowMessage(str, (byte) num);
@@ -104,16 +106,20 @@ namespace TALTEVIO
                             }
                             // The beep, pop-up and log write run once per message, so a batch of n
                             // messages beeps n times at 100 ms each.
-                            if (Prp.AL_BellON)
+                            if (show && Prp.AL_BellON)
                             {
                                 Console.Beep(400, 100);
                             }
-                            if (Prp.AL_PopUP && !Visible)
+                            if (show && Prp.AL_PopUP && !Visible)
                             {
-                                Visible = true;
-                                BringToFront();
+                                // Shown on the window's own thread: Mono hangs showing it from this one.
+                                BeginInvoke(new MethodInvoker(delegate
+                                {
+                                    Visible = true;
+                                    BringToFront();
+                                }));
                             }
-                            if (Prp.AL_UseLogFile)
+                            if (Prp.AL_UseLogFile && (num >= Prp.AL_LogLevel))
                             {
                                 if (num == 5)
                                 {
@@ -143,11 +149,11 @@ namespace TALTEVIO
         {
             try
             {
-                // The cutoff is a name like "<dir>\yyyyMMdd.LSP" for today minus AL_LogFileLim
+                // The cutoff is a name like "<dir>/yyyyMMdd.LSP" for today minus AL_LogFileLim
                 // days. The comparison is ordinal per character, so files dated on or before the
                 // cutoff sort at or below it. With a limit of 7 on 20240110, 20240103.LSP and
                 // earlier are deleted.
-                string str = Prp.AL_LogFileDir + @"\" + DateTime.Now.AddDays((double) -Prp.AL_LogFileLim).ToString("yyyyMMdd") + ".LSP";
+                string str = System.IO.Path.Combine(Prp.AL_LogFileDir, DateTime.Now.AddDays((double) -Prp.AL_LogFileLim).ToString("yyyyMMdd") + ".LSP");
                 foreach (string str2 in System.IO.Directory.GetFiles(Prp.AL_LogFileDir, "*.LSP"))
                 {
                     // This only works while every log name is eight date digits in the same
@@ -276,14 +282,15 @@ namespace TALTEVIO
 
         private void Frm_Alert_FormClosing(object sender, FormClosingEventArgs e)
         {
-            this.DPC_E("Frm_Alert_FormClosing - " + e.CloseReason.ToString());
             // Outside a Windows shutdown, and unless WindowsShutDownFLG is set, closing only hides
             // the form. The form, worker and queue stay alive for later messages.
             if ((e.CloseReason != CloseReason.WindowsShutDown) && !WindowsShutDownFLG)
             {
                 e.Cancel = true;
                 Hide();
+                return;
             }
+            this.DPC_E("Frm_Alert_FormClosing - " + e.CloseReason.ToString());
         }
 
         private void Frm_Alert_Load(object sender, EventArgs e)
@@ -299,11 +306,10 @@ namespace TALTEVIO
                 System.IO.Directory.CreateDirectory(Prp.AL_LogFileDir);
             }
             this.LogFileDate = DateTime.Now.ToString("yyyyMMdd");
-            this.LogFileName = Prp.AL_LogFileDir + @"\" + this.LogFileDate + ".LSP";
+            this.LogFileName = System.IO.Path.Combine(Prp.AL_LogFileDir, this.LogFileDate + ".LSP");
             DPC_Level = Prp.AL_ShowLevel;
             // When logging is on, the accept level drops to the lower of the show and log levels,
-            // so messages wanted only in the file are still queued. They are then also shown on
-            // screen.
+            // so messages wanted only in the file are still queued.
             if (Prp.AL_UseLogFile && (Prp.AL_ShowLevel > Prp.AL_LogLevel))
             {
                 DPC_Level = Prp.AL_LogLevel;
@@ -482,7 +488,7 @@ namespace TALTEVIO
             if (this.LogFileDate != DateTime.Now.ToString("yyyyMMdd"))
             {
                 this.LogFileDate = DateTime.Now.ToString("yyyyMMdd");
-                this.LogFileName = Prp.AL_LogFileDir + @"\" + this.LogFileDate + ".LSP";
+                this.LogFileName = System.IO.Path.Combine(Prp.AL_LogFileDir, this.LogFileDate + ".LSP");
             }
             try
             {
@@ -549,9 +555,8 @@ namespace TALTEVIO
         {
             DateTime now = DateTime.Now;
             RunLength = now.Subtract(StartTime);
-            // Minutes only cover 0 to 59, so runs of an hour or more wrap. For example, 1 min
-            // 5.042 s is shown as "StopT 1.5.042".
-            object[] objArray1 = new object[] { "StopT ", RunLength.Minutes.ToString("#0"), '.', RunLength.Seconds.ToString("#0"), '.', RunLength.Milliseconds.ToString("000") };
+            // For example, 1 min 5.042 s is shown as "StopT 1.5.042".
+            object[] objArray1 = new object[] { "StopT ", ((int) RunLength.TotalMinutes).ToString("#0"), '.', RunLength.Seconds.ToString("#0"), '.', RunLength.Milliseconds.ToString("000") };
             this.DPC(string.Concat(objArray1));
         }
 
@@ -624,8 +629,13 @@ namespace TALTEVIO
             {
                 // This repeats the Load setup so that a changed log folder or levels take effect
                 // at once. The log name is rebuilt for today in the new folder.
+                if (Prp.AL_LogFileDir == "%App_Path%")
+                {
+                    Prp.AL_LogFileDir = Form1.App_Path;
+                }
+                System.IO.Directory.CreateDirectory(Prp.AL_LogFileDir);
                 this.LogFileDate = DateTime.Now.ToString("yyyyMMdd");
-                this.LogFileName = Prp.AL_LogFileDir + @"\" + this.LogFileDate + ".LSP";
+                this.LogFileName = System.IO.Path.Combine(Prp.AL_LogFileDir, this.LogFileDate + ".LSP");
                 DPC_Level = Prp.AL_ShowLevel;
                 if (Prp.AL_UseLogFile && (Prp.AL_ShowLevel > Prp.AL_LogLevel))
                 {
