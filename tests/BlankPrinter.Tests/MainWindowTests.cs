@@ -87,6 +87,7 @@ namespace TALTEVIO.Tests
         [Fact]
         public void RequisitionPageSavesAnEditedPositionAndCloses()
         {
+            Prp.BLT_HorPozPrBK = 115;
             Click("PropertiesToolStripMenuItem");
             var save = Get<Button>("B_SaveTrb");
             Assert.False(save.Enabled);
