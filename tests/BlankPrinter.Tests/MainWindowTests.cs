@@ -13,10 +13,14 @@ namespace TALTEVIO.Tests
         const BindingFlags Own = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
         readonly string dir = Path.Combine(Path.GetTempPath(), "mw_" + Guid.NewGuid().ToString("N"));
         readonly Form1 f;
+        // The settings the tests change, put back for the tests that follow.
+        readonly FieldInfo[] prp = typeof(Prp).GetFields(BindingFlags.Static | BindingFlags.Public);
+        readonly object[] saved;
         Form answered;
 
         public MainWindowTests()
         {
+            saved = prp.Select(x => x.GetValue(null)).ToArray();
             Directory.CreateDirectory(dir);
             Form1.ExDir = dir;
             f = new Form1();
@@ -33,6 +37,7 @@ namespace TALTEVIO.Tests
             Get<Form>("FrmAlert").Dispose();
             f.Dispose();
             Directory.Delete(dir, true);
+            for (int i = 0; i < prp.Length; i++) prp[i].SetValue(null, saved[i]);
         }
 
         T Get<T>(string name) { return (T)typeof(Form1).GetField(name, Own).GetValue(f); }
