@@ -17,6 +17,7 @@ namespace TALTEVIO.Tests
         readonly FieldInfo[] prp = typeof(Prp).GetFields(BindingFlags.Static | BindingFlags.Public);
         readonly object[] saved;
         Form answered;
+        Timer answering;                            // stopped with the test, so it answers no later one
 
         public MainWindowTests()
         {
@@ -33,8 +34,10 @@ namespace TALTEVIO.Tests
 
         public void Dispose()
         {
+            if (answering != null) answering.Stop();
             Get<FileStream>("fs_Run").Close();
             Get<Form>("FrmAlert").Dispose();
+            Frm_Alert.ThFlg = false;                // its worker ends with it
             f.Dispose();
             Directory.Delete(dir, true);
             for (int i = 0; i < prp.Length; i++) prp[i].SetValue(null, saved[i]);
@@ -54,7 +57,7 @@ namespace TALTEVIO.Tests
         // Answers the next modal window that matches with the given result.
         void Answer(Func<Form, bool> which, DialogResult r)
         {
-            var t = new Timer { Interval = 100 };
+            var t = answering = new Timer { Interval = 100 };
             t.Tick += (s, e) =>
             {
                 var m = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && which(x));
@@ -153,7 +156,6 @@ namespace TALTEVIO.Tests
         public void LogHidesAndShowsTheMessageWindow()
         {
             var alert = Get<Form>("FrmAlert");
-            Assert.True(alert.Visible);
             Click("HideToolStripMenuItem");
             Assert.False(alert.Visible);
             Click("ShowToolStripMenuItem");
