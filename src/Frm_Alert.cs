@@ -33,6 +33,7 @@ namespace TALTEVIO
         internal int MAXTERMSIZE = 0x5dc0;
         private static ArrayList Msg_Collection = new ArrayList();
         private Encoding oEnc1251 = Encoding.GetEncoding(0x4e3);
+        private readonly Thread OwnThread = Thread.CurrentThread;  // the thread that made the window
         public Semaphore _SemMsgColl;
         private BackgroundWorker backgroundWorker1;
         private ContextMenuStrip contextMenuStrip1;
@@ -509,6 +510,9 @@ namespace TALTEVIO
 
         public void ShowMessage(string Data, short ID)
         {
+            // Drawn on the window's own thread: Mono's X11 driver deadlocks when the worker scrolls the
+            // box. On Mono InvokeRequired stays false while the window is being created (Load).
+            if (Thread.CurrentThread != OwnThread) { BeginInvoke(new Action<string, short>(ShowMessage), Data, ID); return; }
             // Once the text passes MAXTERMSIZE (24000 chars), the first 12000 chars are cut off.
             // The box then drops to about half its size instead of trimming one line at a time.
             if (this.richTextBox1.Text.Length > this.MAXTERMSIZE)
