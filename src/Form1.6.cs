@@ -787,11 +787,12 @@ namespace TALTEVIO
             File.WriteAllText(Path.Combine(ExDir, "Answer.txt"), AnswerTxt);       // Выдачы ответа в текстовом виде
             FrmAlert.DPC_I("Answer <" + Ans + ">");
             FrmAlert.DPC(AnswerTxt);
-            // Leftover command files are cleared before the status file appears and before events
-            // resume, so none of them runs later.
+            // Leftover command files are cleared before events resume and before the status file
+            // appears, so none of them runs later, and a file dropped as soon as the answer is seen
+            // is caught.
             ControlSkippedCommands();
-            File.Move(ANSWER_FileName, STATUS_FileName);
             FileSystemWatcher1.EnableRaisingEvents = true;
+            File.Move(ANSWER_FileName, STATUS_FileName);
         }
 
         //--------------------------
