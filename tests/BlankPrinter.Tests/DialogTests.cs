@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using TALTEVIO;
+using TALTEVIO.Tests;
 using Xunit;
 
 // The About, sheet-load wait and message-window option dialogs, and the message window's jobs.
@@ -28,11 +29,7 @@ public class DialogTests : IDisposable
    public void Dispose( )
    {
       if( alert != null )
-      {
-         alert.Dispose( );                   // stops the watchdog timer first
-         Frm_Alert.ThFlg = false;            // then the worker
-         Thread.Sleep( 300 );
-      }
+         MessageWindow.Close( alert );
       foreach( var kv in saved ) kv.Key.SetValue( null,kv.Value );
       Form1.SaveAlertFL = false;          // else a later Form1 saves these settings
       Form1.ExDir = exDir;

@@ -36,8 +36,7 @@ namespace TALTEVIO.Tests
         {
             if (answering != null) answering.Stop();
             Get<FileStream>("fs_Run").Close();
-            Get<Form>("FrmAlert").Dispose();
-            Frm_Alert.ThFlg = false;                // its worker ends with it
+            MessageWindow.Close(Get<Form>("FrmAlert"));
             f.Dispose();
             Directory.Delete(dir, true);
             for (int i = 0; i < prp.Length; i++) prp[i].SetValue(null, saved[i]);
@@ -54,7 +53,7 @@ namespace TALTEVIO.Tests
             Assert.Same(Get<TabPage>(page), Tabs.SelectedTab);
         }
 
-        // Answers the next modal window that matches with the given result.
+        // Answers the modal window that matches, once it is shown, with the given result.
         void Answer(Func<Form, bool> which, DialogResult r)
         {
             var t = answering = new Timer { Interval = 100 };
@@ -173,7 +172,7 @@ namespace TALTEVIO.Tests
         [Fact]
         public void ExitAsksAndCancelKeepsTheWindow()
         {
-            Answer(x => x != f && !(x is Frm_Alert), DialogResult.Cancel);
+            Answer(x => x.Text == "ВЫХОД", DialogResult.Cancel);
             Click("ExitToolStripMenuItem");
             Assert.NotNull(answered);
             Assert.True(f.Visible);
@@ -182,8 +181,9 @@ namespace TALTEVIO.Tests
         [Fact]
         public void StatusLabelMenuSwitchesServiceModeOnAndOff()
         {
-            Answer(x => x != f && !(x is Frm_Alert), DialogResult.Yes);
+            Answer(x => x.Text == "ВНИМАНИЕ", DialogResult.Yes);
             Click("testModeToolStripMenuItem");
+            Assert.NotNull(answered);
             Assert.True(Get<ToolStripItem>("rFIDToolStripMenuItem").Available);
             Assert.True(Get<ToolStripItem>("execInstrToolStripMenuItem").Available);
             Click("workModeToolStripMenuItem");

@@ -18,7 +18,6 @@ namespace TALTEVIO.Tests
    {
       public readonly string Dir, Link, PrintFile;
       readonly string root;
-      readonly byte showLevel = Prp.AL_ShowLevel;
       Process standin;
       public Form1 F;
 
@@ -58,7 +57,6 @@ namespace TALTEVIO.Tests
             Prp.SP_PortName = Link;
             Prp.BL_ShowFLG = false;
             Prp.AL_PopUP = false;
-            Prp.AL_ShowLevel = 6;        // the message window draws from its worker thread, which can hang Mono's X11 driver
          } );
       }
 
@@ -90,18 +88,21 @@ namespace TALTEVIO.Tests
       }
       public void Click( string handler ) { Call( handler,null,EventArgs.Empty ); }
 
-      // Clicks a handler that asks a question, answering it from a timer.
-      public void ClickAnswering( string handler,DialogResult answer )
+      // Clicks a handler that asks a question, answering it from a timer once the window with
+      // that caption is shown.
+      public void ClickAnswering( string handler,string caption,DialogResult answer )
       {
+         Form asked = null;
          Do( ( ) =>
          {
             var t = new System.Windows.Forms.Timer { Interval = 200 };
             t.Tick += ( s,e ) =>
             {
                foreach( Form f in Application.OpenForms.Cast<Form>( ).ToArray( ) )
-                  if( f.Modal )
+                  if( f.Modal && f.Visible && f.Text == caption )
                   {
                      t.Stop( );
+                     asked = f;
                      f.DialogResult = answer;
                   }
             };
@@ -109,6 +110,7 @@ namespace TALTEVIO.Tests
             Click( handler );
             t.Dispose( );
          } );
+         Assert.NotNull( asked );
       }
       public T Get<T>( string name )
       {
@@ -134,13 +136,12 @@ namespace TALTEVIO.Tests
          {
             Get<SerialPort>( "serialPort1" ).Close( );
             Get<FileStream>( "fs_Run" ).Close( );
-            Get<Form>( "FrmAlert" ).Dispose( );
+            MessageWindow.Close( Get<Form>( "FrmAlert" ) );
             F.Dispose( );
             Application.ExitThread( );
          } );
          standin.Kill( );
          standin.WaitForExit( );
-         Prp.AL_ShowLevel = showLevel;
          try { Directory.Delete( Dir,true ); } catch( IOException ) { }
       }
    }
@@ -402,13 +403,13 @@ namespace TALTEVIO.Tests
          d.Click( "B_Pr_Clear_Click" );
          Index( "CmBx_kFndBarVertPoz",0 );
          Value( "NUD_kFndBarVertPoz",85 );
-         d.ClickAnswering( "B_FindBarK_Click",DialogResult.Yes );
+         d.ClickAnswering( "B_FindBarK_Click","Сохранение изменений",DialogResult.Yes );
          Assert.StartsWith( "Штриховой код считан - ",d.Answer );
          Assert.Equal( 790,Prp.BLK_VertPozRdBK );                            // read at 82.5 mm, less 3.5
 
          Index( "CmBx_tFndBarVertPoz",1 );
          Value( "NUD_tFndBarVertPoz",17 );
-         d.ClickAnswering( "B_FindBarT_Click",DialogResult.No );
+         d.ClickAnswering( "B_FindBarT_Click","Сохранение изменений",DialogResult.No );
          Assert.StartsWith( "Штриховой код считан - ",d.Answer );
       }
 
