@@ -31,7 +31,7 @@ namespace TALTEVIO
         private string LogFileDate;
         private string LogFileName;
         internal int MAXTERMSIZE = 0x5dc0;
-        private static ArrayList Msg_Collection = new ArrayList();
+        private static ArrayList Msg_Collection = ArrayList.Synchronized(new ArrayList());
         private Encoding oEnc1251 = Encoding.GetEncoding(0x4e3);
         private readonly Thread OwnThread = Thread.CurrentThread;  // the thread that made the window
         public Semaphore _SemMsgColl;
@@ -211,15 +211,16 @@ namespace TALTEVIO
                 msg_alert._ID = 3;
                 msg_alert._Text = Data;
                 msg_alert._Time = DateTime.Now;
-                // Unlike the other DPC methods, this one adds without taking _SemMsgColl. It is
-                // also called from inside the worker's catch and from LogMessage.
+                // Unlike the other DPC methods, this one adds without taking _SemMsgColl (the queue
+                // itself is synchronized). It is also called from inside the worker's catch and
+                // from LogMessage.
                 Msg_Collection.Add(msg_alert);
             }
         }
 
         /// <summary>
         /// This method is static so it can be called without an instance, and it adds without the
-        /// semaphore.
+        /// semaphore; the queue itself is synchronized.
         /// </summary>
         public static void DPC_F(string Data)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -188,6 +189,28 @@ public class DialogTests : IDisposable
       Assert.DoesNotContain( "info-line",Screen );
       Assert.Contains( "info-line",Log( dir ) );
       Assert.DoesNotContain( "debug-line",Screen + Log( dir ) );
+   }
+
+   // The worker empties the queue while other threads add errors and fatal errors: none is lost.
+   [Fact]
+   public void MessagesFromOtherThreads_AllReachTheLog( )
+   {
+      Prp.AL_UseLogFile = true; Prp.AL_ShowLevel = 5;
+      ShowAlert( );
+      var threads = new Thread[4];
+      for( int t = 0; t < threads.Length; t++ )
+      {
+         threads[t] = new Thread( ( ) => { for( int i = 0; i < 1000; i++ ) { alert.DPC_E( "e" ); Frm_Alert.DPC_F( "f" ); } } );
+         threads[t].Start( );
+      }
+      foreach( Thread t in threads ) t.Join( );
+      // The log is read once the worker has taken a later message: a write that meets a reader
+      // turns logging off.
+      var queue = (System.Collections.ArrayList)typeof( Frm_Alert ).GetField( "Msg_Collection",BindingFlags.NonPublic | BindingFlags.Static ).GetValue( null );
+      Assert.True( WaitFor( ( ) => queue.Count == 0 ) );
+      alert.DPC_I( "end" );
+      Assert.True( WaitFor( ( ) => queue.Count == 0 ) );
+      Assert.Equal( 8000,Log( dir ).Split( '\n' ).Count( l => l.EndsWith( " - e\r" ) || l.EndsWith( " - f\r" ) ) );
    }
 
    [Fact]
