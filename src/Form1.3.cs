@@ -614,7 +614,8 @@ namespace TALTEVIO
                 // bytes are converted back through the same encoding, so each byte maps to one
                 // char and back unchanged.
                 Srd = new StreamReader(OUT_FileName, oEnc1251);
-                while (!Srd.EndOfStream)
+                // A line held over in buf after the file ends still gets a sheet of its own.
+                while (!Srd.EndOfStream || buf != "")
                 {
                     Prp.HeadFrm = "Загрузка листа для печати";
                     Prp.TextFrm = "Вставьте в принтер лист\nформата A4";

@@ -288,9 +288,8 @@ namespace TALTEVIO
 						case 3:
 							I++;
 							// Finishing a write makes sense only on the tag whose UID
-							// VtRf_WriteZnew saved. A different tag stops here with no further
-							// answer set.
-							if(!VTRF_CompareUID()) return;
+							// VtRf_WriteZnew saved. A different tag ends as a compare error.
+							if(!VTRF_CompareUID()) I = 129;
 							break;
 						case 4:
 							I++;
@@ -394,6 +393,8 @@ namespace TALTEVIO
 			catch(Exception e)
 			{
 				Frm_Alert.DPC_F("RF_ReWriteZ Exception - " + e.Message);
+				SetAwB(15); AddAwB(0xB2); AddAwB(7);
+				AnswerTxt = "RF_ReWriteZ Exception";
 			}
 		}
 
@@ -611,7 +612,7 @@ namespace TALTEVIO
 					s = (short)(i * BPS * BPB);
 					for(j = 0; j < SecTab2.Length; j++)
 					{
-						MapTab[k] = (short)(s + SecTab1[j]); k++;
+						MapTab[k] = (short)(s + SecTab2[j]); k++;
 						MapTab[k] = -1;
 					}
 				}

@@ -682,8 +682,8 @@ namespace TALTEVIO
 
         /// <summary>
         /// Reads the command file, retrying up to 20 times, because the writer may still hold it or
-        /// may not have written it yet. Only an exception waits 100 ms; an empty file is retried at
-        /// once. The file is deleted once its content is read.
+        /// may not have written it yet. An exception or an empty file waits 100 ms before the next
+        /// try. The file is deleted once its content is read.
         /// </summary>
         private bool OpenCmdFile()
         {
@@ -702,6 +702,8 @@ namespace TALTEVIO
                         AddAwB(02);
                         AnswerTxt = "ERROR - Ошибка размера файла запроса";
                         rept++;
+                        Application.DoEvents();
+                        Thread.Sleep(100);
                     }
                     else
                     {
@@ -783,8 +785,17 @@ namespace TALTEVIO
             // The hex answer is written under ANSWER_FileName first and renamed to STATUS_FileName
             // only at the end. That way the status file appears only once its content is complete.
             // DeleteAnswerFile removed any old copy, since File.Move fails if the target exists.
-            File.WriteAllText(ANSWER_FileName, Ans);            // Выдача ответа в конце задачи
-            File.WriteAllText(Path.Combine(ExDir, "Answer.txt"), AnswerTxt);       // Выдачы ответа в текстовом виде
+            // A failed write (e.g. Answer.txt held by the reading program) is logged, so events
+            // still resume below.
+            try
+            {
+                File.WriteAllText(ANSWER_FileName, Ans);            // Выдача ответа в конце задачи
+                File.WriteAllText(Path.Combine(ExDir, "Answer.txt"), AnswerTxt);       // Выдачы ответа в текстовом виде
+            }
+            catch (Exception e)
+            {
+                FrmAlert.DPC_E("Answer write Exception - " + e.Message);
+            }
             FrmAlert.DPC_I("Answer <" + Ans + ">");
             FrmAlert.DPC(AnswerTxt);
             // Leftover command files are cleared before events resume and before the status file
