@@ -72,11 +72,9 @@ namespace TALTEVIO
             radioButton_Windows1251.Checked = !Prp.BL_Dos866FLG;
             radioButton_BitSyncON.Checked = Prp.MI_BitSync_FL;
             radioButton_BitSyncOFF.Checked = !Prp.MI_BitSync_FL;
-            // The dump encoding is chosen from the DOS-866 flag and then overwritten with code
-            // page 65000. Only the save path below keeps the 866 or 1251 choice.
+            // The dump encoding is chosen from the DOS-866 flag, as on the save path below.
             if (Prp.BL_Dos866FLG) oEncDump = System.Text.Encoding.GetEncoding(866);
             else oEncDump = System.Text.Encoding.GetEncoding(1251);
-            oEncDump = System.Text.Encoding.GetEncoding(65000);
             radioButton_ShowDial.ForeColor = System.Drawing.Color.Black;
             radioButton_DRAFT_ON.ForeColor = System.Drawing.Color.Black;
             radioButton_LQ_ON.ForeColor = System.Drawing.Color.Black;

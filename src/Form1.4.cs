@@ -308,18 +308,17 @@ private void PR_AbsPoz()
         {
             // Converts tenths of a millimetre to 1/240-inch units with truncation, e.g. 254
             // becomes 240. A negative value is sent as a magnitude with leading flag "0", a
-            // positive one with flag "1".
+            // positive one with flag "1"; ver keeps its sign.
             ver = (int.Parse(Par[0])*240)/254;
             if (ver < 0)
             {
-                ver = -ver;
                 // Negative offsets are raised to a magnitude of at least 17 and positive ones to
                 // at least 24, so a very small request still moves the head at least that far.
-                if (ver < 17)
+                if (ver > -17)
                 {
-                    ver = 17;
+                    ver = -17;
                 }
-                cmd += "0" + ver.ToString("0000");
+                cmd += "0" + (-ver).ToString("0000");
             }
             else
             {
@@ -361,8 +360,7 @@ private void PR_AbsPoz()
         {
             case 0x30:
                 {
-                    // ver has already been made non-negative above, so this branch is not taken
-                    // here and VertPoz is set to the clamped magnitude.
+                    // A negative ver counts from the bottom of the sheet.
                     if (ver < 0)
                     {
                         VertPoz = LisLen + ver;
@@ -459,9 +457,8 @@ private void PR_ReadBAR()
                         return;
                     }
                 }
-                // The first barcode is taken from AnswerKadr at offset 1, while PR_BARread copies
-                // its result from offset 2, so this comparison uses a window shifted by one byte.
-                oldBAR = oEnc1251.GetString(AnswerKadr, 1, 13);
+                // Both barcodes are taken from AnswerKadr at offset 2, where PR_BARread finds them.
+                oldBAR = oEnc1251.GetString(AnswerKadr, 2, 13);
                 Par[0] = Prp.BLT_VertPozRdBK.ToString();
                 Par[1] = Prp.BLT_HorPozRdBK.ToString();
                 PR_AbsPoz();
@@ -486,7 +483,7 @@ private void PR_ReadBAR()
                         return;
                     }
                 }
-                newBAR = oEnc1251.GetString(AnswerKadr, 1, 13);
+                newBAR = oEnc1251.GetString(AnswerKadr, 2, 13);
                 if (oldBAR != newBAR)
                 {
                     SetAwB(15);

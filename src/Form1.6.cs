@@ -450,7 +450,7 @@ namespace TALTEVIO
                     // and 1 for the gap after byte 8. Padding to 55 lines up the text column of a
                     // short last row.
                     sDisp.Append(' ', 55 - sDisp.Length);
-                    FrmAlert.DPC(sDisp.ToString() + sExp.ToString());
+                    FrmAlert.DPC(sDisp.ToString() + ConvKOI7(sExp.ToString()));
                 }
             }
             catch (Exception e)
@@ -820,8 +820,7 @@ namespace TALTEVIO
             Array.Clear(ZonaBuf, 0, ZonaBuf.Length);
             for (int i = 0; i < ReptNum; i++)
             {
-                // Each repeat reads the same zone again. The first failure stops the loop and
-                // returns without calling StopT.
+                // Each repeat reads the same zone again. The first failure stops the loop.
                 VtRf_ReadZnew((int)NUD_First.Value, (int)NUD_Last.Value);
                 if (RF_Status != 0)
                 {
@@ -831,6 +830,7 @@ namespace TALTEVIO
                     AddAwB(0);
                     AnswerTxt = "ERROR - Ошибка считывания зоны";
                     label_Answer.Text += AnswerTxt;
+                    FrmAlert.StopT();
                     return;
                 }
             }
@@ -1160,7 +1160,7 @@ namespace TALTEVIO
                 {
                     // The padding is to 55 columns, the same row width as in DumpBuf.
                     sDisp.Append(' ', 55 - sDisp.Length);
-                    textBox_ZonaExpr.AppendText(sDisp.ToString() + sExp.ToString());
+                    textBox_ZonaExpr.AppendText(sDisp.ToString() + ConvKOI7(sExp.ToString()));
                 }
             }
             catch (Exception e)

@@ -683,11 +683,13 @@ namespace TALTEVIO
                // Any earlier file of the same name is removed first, so the copy is written as a
                // new file and the watcher sees it created.
                DeleteFile( fn );
+               // The chosen file is read before the copy is created, so a failed read leaves no
+               // open file behind.
+               byte[] b0 = File.ReadAllBytes(OpenFileDialog1.FileName);
                FileStream fs = File.Create( fn );
                // The flag is raised before the content is written, so processing triggered by the
                // new file can run.
                EnableExecSM_FLG = true;                               // 
-               byte[] b0 = File.ReadAllBytes(OpenFileDialog1.FileName);
                fs.Write( b0,0,b0.Length);
                // The file is held open for a short time before closing; the watcher may react to
                // creation while the file is still being written.
