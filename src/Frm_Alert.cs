@@ -4,7 +4,6 @@ namespace TALTEVIO
     using System.Collections;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Runtime.CompilerServices;
     using System.Text;
     using System.Threading;
     using System.Windows.Forms;
@@ -30,9 +29,9 @@ namespace TALTEVIO
         private static byte DPC_Level;
         private string LogFileDate;
         private string LogFileName;
-        internal int MAXTERMSIZE = 0x5dc0;
+        internal int MAXTERMSIZE = 24000;
         private static ArrayList Msg_Collection = ArrayList.Synchronized(new ArrayList());
-        private Encoding oEnc1251 = Encoding.GetEncoding(0x4e3);
+        private Encoding oEnc1251 = Encoding.GetEncoding(1251);
         private readonly Thread OwnThread = Thread.CurrentThread;  // the thread that made the window
         public Semaphore _SemMsgColl;
         private BackgroundWorker backgroundWorker1;
@@ -68,7 +67,7 @@ namespace TALTEVIO
             {
                 while (ThFlg)
                 {
-                    short num;
+                    short id;
                     string str;
                     // Count is read without the semaphore. Only the first count items are removed
                     // under it, so messages added between the read and WaitOne stay queued for the
@@ -85,25 +84,23 @@ namespace TALTEVIO
                         for (int i = 0; i < count; i++)
                         {
                             MSG_ALERT msg_alert = (MSG_ALERT) objArray[i];
-                            // _ID is a byte but num is a short, so the same value also selects the
-                            // ShowMessage(string, short) overload; 5 is ID_Text.
-                            num = msg_alert._ID;
+                            id = msg_alert._ID;
                             // Each message is shown from AL_ShowLevel and logged from AL_LogLevel.
-                            bool show = num >= Prp.AL_ShowLevel;
-                            // Text messages (ID 5) carry no timestamp and are drawn whole in the
-                            // ID 2 colour. Every other level gets its time in the level colour,
-                            // then " - " and the text in the ID 2 colour.
-                            if (num == 5 && show)
+                            bool show = id >= Prp.AL_ShowLevel;
+                            // Text messages carry no timestamp and are drawn whole in the warning
+                            // colour. Every other level gets its time in the level colour, then
+                            // " - " and the text in the warning colour.
+                            if (id == ID_Text && show)
                             {
                                 str = msg_alert._Text + "\r\n";
-                                this.ShowMessage(str, (byte) 2);
+                                this.ShowMessage(str, ID_Warning);
                             }
                             else if (show)
                             {
                                 str = msg_alert._Time.ToLongTimeString();
-                                this.ShowMessage(str, (byte) num);
+                                this.ShowMessage(str, id);
                                 str = " - " + msg_alert._Text + "\r\n";
-                                this.ShowMessage(str, (byte) 2);
+                                this.ShowMessage(str, ID_Warning);
                             }
                             // The beep, pop-up and log write run once per message, so a batch of n
                             // messages beeps n times at 100 ms each.
@@ -120,9 +117,9 @@ namespace TALTEVIO
                                     BringToFront();
                                 }));
                             }
-                            if (Prp.AL_UseLogFile && (num >= Prp.AL_LogLevel))
+                            if (Prp.AL_UseLogFile && (id >= Prp.AL_LogLevel))
                             {
-                                if (num == 5)
+                                if (id == ID_Text)
                                 {
                                     str = msg_alert._Text;
                                     this.LogMessage(str);
@@ -154,7 +151,7 @@ namespace TALTEVIO
                 // days. The comparison is ordinal per character, so files dated on or before the
                 // cutoff sort at or below it. With a limit of 7 on 20240110, 20240103.LSP and
                 // earlier are deleted.
-                string str = System.IO.Path.Combine(Prp.AL_LogFileDir, DateTime.Now.AddDays((double) -Prp.AL_LogFileLim).ToString("yyyyMMdd") + ".LSP");
+                string str = System.IO.Path.Combine(Prp.AL_LogFileDir, DateTime.Now.AddDays(-Prp.AL_LogFileLim).ToString("yyyyMMdd") + ".LSP");
                 foreach (string str2 in System.IO.Directory.GetFiles(Prp.AL_LogFileDir, "*.LSP"))
                 {
                     // This only works while every log name is eight date digits in the same
@@ -176,11 +173,11 @@ namespace TALTEVIO
         public void DPC(string Data)
         {
             // DPC_Level is the lowest ID accepted, and a message passes when its ID is at least
-            // DPC_Level. Text messages (5) pass at every level up to 5.
-            if (5 >= DPC_Level)
+            // DPC_Level. Text messages pass at every level up to ID_Text.
+            if (ID_Text >= DPC_Level)
             {
                 MSG_ALERT msg_alert;
-                msg_alert._ID = 5;
+                msg_alert._ID = ID_Text;
                 msg_alert._Text = Data;
                 msg_alert._Time = DateTime.Now;
                 this._SemMsgColl.WaitOne();
@@ -191,10 +188,10 @@ namespace TALTEVIO
 
         public void DPC_D(string Data)
         {
-            if (0 >= DPC_Level)
+            if (ID_Debug >= DPC_Level)
             {
                 MSG_ALERT msg_alert;
-                msg_alert._ID = 0;
+                msg_alert._ID = ID_Debug;
                 msg_alert._Text = Data;
                 msg_alert._Time = DateTime.Now;
                 this._SemMsgColl.WaitOne();
@@ -205,10 +202,10 @@ namespace TALTEVIO
 
         public void DPC_E(string Data)
         {
-            if (3 >= DPC_Level)
+            if (ID_Error >= DPC_Level)
             {
                 MSG_ALERT msg_alert;
-                msg_alert._ID = 3;
+                msg_alert._ID = ID_Error;
                 msg_alert._Text = Data;
                 msg_alert._Time = DateTime.Now;
                 // Unlike the other DPC methods, this one adds without taking _SemMsgColl (the queue
@@ -224,10 +221,10 @@ namespace TALTEVIO
         /// </summary>
         public static void DPC_F(string Data)
         {
-            if (4 >= DPC_Level)
+            if (ID_FatalError >= DPC_Level)
             {
                 MSG_ALERT msg_alert;
-                msg_alert._ID = 4;
+                msg_alert._ID = ID_FatalError;
                 msg_alert._Text = Data;
                 msg_alert._Time = DateTime.Now;
                 Msg_Collection.Add(msg_alert);
@@ -236,10 +233,10 @@ namespace TALTEVIO
 
         public void DPC_I(string Data)
         {
-            if (1 >= DPC_Level)
+            if (ID_Informacion >= DPC_Level)
             {
                 MSG_ALERT msg_alert;
-                msg_alert._ID = 1;
+                msg_alert._ID = ID_Informacion;
                 msg_alert._Text = Data;
                 msg_alert._Time = DateTime.Now;
                 this._SemMsgColl.WaitOne();
@@ -250,10 +247,10 @@ namespace TALTEVIO
 
         public void DPC_W(string Data)
         {
-            if (2 >= DPC_Level)
+            if (ID_Warning >= DPC_Level)
             {
                 MSG_ALERT msg_alert;
-                msg_alert._ID = 2;
+                msg_alert._ID = ID_Warning;
                 msg_alert._Text = Data;
                 msg_alert._Time = DateTime.Now;
                 this._SemMsgColl.WaitOne();
@@ -369,30 +366,30 @@ namespace TALTEVIO
             this.toolStrip1.Items.AddRange(new ToolStripItem[] { this.TTB_Close, this.toolStripSeparator1, this.TBB_OnTop, this.TBB_NOnTop, this.TBB_PopUp, this.TBB_NPopUp, this.TBB_Bell, this.TBB_NBell, this.toolStripSeparator2, this.TBB_Options });
             this.toolStrip1.Location = new Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Size = new Size(0x293, 0x19);
+            this.toolStrip1.Size = new Size(659, 25);
             this.toolStrip1.TabIndex = 1;
             this.toolStrip1.Text = "toolStrip1";
             this.TTB_Close.DisplayStyle = ToolStripItemDisplayStyle.Image;
             this.TTB_Close.Image = (Image) resources.GetObject("TTB_Close.Image");
             this.TTB_Close.ImageTransparentColor = Color.Magenta;
             this.TTB_Close.Name = "TTB_Close";
-            this.TTB_Close.Size = new Size(0x17, 0x16);
+            this.TTB_Close.Size = new Size(23, 22);
             this.TTB_Close.ToolTipText = "Закрыть окно сообщений";
             this.TTB_Close.Click += new EventHandler(this.TTB_Close_Click);
             this.toolStripSeparator1.Name = "toolStripSeparator1";
-            this.toolStripSeparator1.Size = new Size(6, 0x19);
+            this.toolStripSeparator1.Size = new Size(6, 25);
             this.TBB_OnTop.DisplayStyle = ToolStripItemDisplayStyle.Image;
             this.TBB_OnTop.Image = (Image) resources.GetObject("TBB_OnTop.Image");
             this.TBB_OnTop.ImageTransparentColor = Color.Magenta;
             this.TBB_OnTop.Name = "TBB_OnTop";
-            this.TBB_OnTop.Size = new Size(0x17, 0x16);
+            this.TBB_OnTop.Size = new Size(23, 22);
             this.TBB_OnTop.ToolTipText = "Всегда наверху";
             this.TBB_OnTop.Click += new EventHandler(this.TBB_OnTop_Click);
             this.TBB_NOnTop.DisplayStyle = ToolStripItemDisplayStyle.Image;
             this.TBB_NOnTop.Image = (Image) resources.GetObject("TBB_NOnTop.Image");
             this.TBB_NOnTop.ImageTransparentColor = Color.Magenta;
             this.TBB_NOnTop.Name = "TBB_NOnTop";
-            this.TBB_NOnTop.Size = new Size(0x17, 0x16);
+            this.TBB_NOnTop.Size = new Size(23, 22);
             this.TBB_NOnTop.ToolTipText = "Всегда наверху";
             this.TBB_NOnTop.Visible = false;
             this.TBB_NOnTop.Click += new EventHandler(this.TBB_NOnTop_Click);
@@ -400,14 +397,14 @@ namespace TALTEVIO
             this.TBB_PopUp.Image = (Image) resources.GetObject("TBB_PopUp.Image");
             this.TBB_PopUp.ImageTransparentColor = Color.Magenta;
             this.TBB_PopUp.Name = "TBB_PopUp";
-            this.TBB_PopUp.Size = new Size(0x17, 0x16);
+            this.TBB_PopUp.Size = new Size(23, 22);
             this.TBB_PopUp.ToolTipText = "Всплывать при новом сообщении";
             this.TBB_PopUp.Click += new EventHandler(this.TBB_PopUp_Click);
             this.TBB_NPopUp.DisplayStyle = ToolStripItemDisplayStyle.Image;
             this.TBB_NPopUp.Image = (Image) resources.GetObject("TBB_NPopUp.Image");
             this.TBB_NPopUp.ImageTransparentColor = Color.Magenta;
             this.TBB_NPopUp.Name = "TBB_NPopUp";
-            this.TBB_NPopUp.Size = new Size(0x17, 0x16);
+            this.TBB_NPopUp.Size = new Size(23, 22);
             this.TBB_NPopUp.ToolTipText = "Всплывать при новом сообщении";
             this.TBB_NPopUp.Visible = false;
             this.TBB_NPopUp.Click += new EventHandler(this.TBB_NPopUp_Click);
@@ -415,24 +412,24 @@ namespace TALTEVIO
             this.TBB_Bell.Image = (Image) resources.GetObject("TBB_Bell.Image");
             this.TBB_Bell.ImageTransparentColor = Color.Magenta;
             this.TBB_Bell.Name = "TBB_Bell";
-            this.TBB_Bell.Size = new Size(0x17, 0x16);
+            this.TBB_Bell.Size = new Size(23, 22);
             this.TBB_Bell.ToolTipText = "Сопровождать звуком";
             this.TBB_Bell.Click += new EventHandler(this.TBB_Bell_Click);
             this.TBB_NBell.DisplayStyle = ToolStripItemDisplayStyle.Image;
             this.TBB_NBell.Image = (Image) resources.GetObject("TBB_NBell.Image");
             this.TBB_NBell.ImageTransparentColor = Color.Magenta;
             this.TBB_NBell.Name = "TBB_NBell";
-            this.TBB_NBell.Size = new Size(0x17, 0x16);
+            this.TBB_NBell.Size = new Size(23, 22);
             this.TBB_NBell.ToolTipText = "Сопровождать звуком";
             this.TBB_NBell.Visible = false;
             this.TBB_NBell.Click += new EventHandler(this.TBB_NBell_Click);
             this.toolStripSeparator2.Name = "toolStripSeparator2";
-            this.toolStripSeparator2.Size = new Size(6, 0x19);
+            this.toolStripSeparator2.Size = new Size(6, 25);
             this.TBB_Options.DisplayStyle = ToolStripItemDisplayStyle.Image;
             this.TBB_Options.Image = (Image) resources.GetObject("TBB_Options.Image");
             this.TBB_Options.ImageTransparentColor = Color.Magenta;
             this.TBB_Options.Name = "TBB_Options";
-            this.TBB_Options.Size = new Size(0x17, 0x16);
+            this.TBB_Options.Size = new Size(23, 22);
             this.TBB_Options.Text = "toolStripButton1";
             this.TBB_Options.ToolTipText = "Настройка окна сообщений";
             this.TBB_Options.Click += new EventHandler(this.TBB_Options_Click);
@@ -440,32 +437,32 @@ namespace TALTEVIO
             this.richTextBox1.ContextMenuStrip = this.contextMenuStrip1;
             this.richTextBox1.Dock = DockStyle.Fill;
             this.richTextBox1.Font = new Font("Consolas", 10.2f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.richTextBox1.Location = new Point(0, 0x19);
+            this.richTextBox1.Location = new Point(0, 25);
             this.richTextBox1.Name = "richTextBox1";
-            this.richTextBox1.Size = new Size(0x293, 0x174);
+            this.richTextBox1.Size = new Size(659, 372);
             this.richTextBox1.TabIndex = 6;
             this.richTextBox1.Text = "";
             this.contextMenuStrip1.Items.AddRange(new ToolStripItem[] { this.toolStripMenuItem1, this.toolStripMenuItem2, this.toolStripMenuItem3 });
             this.contextMenuStrip1.Name = "contextMenuStrip1";
-            this.contextMenuStrip1.Size = new Size(0xba, 0x4c);
+            this.contextMenuStrip1.Size = new Size(186, 76);
             this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new Size(0xb9, 0x18);
+            this.toolStripMenuItem1.Size = new Size(185, 24);
             this.toolStripMenuItem1.Text = "Копировать";
             this.toolStripMenuItem1.Click += new EventHandler(this.toolStripMenuItem1_Click);
             this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new Size(0xb9, 0x18);
+            this.toolStripMenuItem2.Size = new Size(185, 24);
             this.toolStripMenuItem2.Text = "Показать цвета";
             this.toolStripMenuItem2.Click += new EventHandler(this.toolStripMenuItem2_Click);
             this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-            this.toolStripMenuItem3.Size = new Size(0xb9, 0x18);
+            this.toolStripMenuItem3.Size = new Size(185, 24);
             this.toolStripMenuItem3.Text = "Очистить";
             this.toolStripMenuItem3.Click += new EventHandler(this.toolStripMenuItem3_Click);
             this.backgroundWorker1.DoWork += new DoWorkEventHandler(this.backgroundWorker1_DoWork);
-            this.timer1.Interval = 0x3e8;
+            this.timer1.Interval = 1000;
             this.timer1.Tick += new EventHandler(this.timer1_Tick);
             base.AutoScaleDimensions = new SizeF(8f, 16f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x293, 0x18d);
+            base.ClientSize = new Size(659, 397);
             base.Controls.Add(this.richTextBox1);
             base.Controls.Add(this.toolStrip1);
             base.Icon = (Icon) resources.GetObject("$this.Icon");
@@ -518,7 +515,7 @@ namespace TALTEVIO
             // The box then drops to about half its size instead of trimming one line at a time.
             if (this.richTextBox1.Text.Length > this.MAXTERMSIZE)
             {
-                this.richTextBox1.Select(0, 0x2ee0);
+                this.richTextBox1.Select(0, 12000);
                 this.richTextBox1.SelectedText = "";
             }
             // The caret is moved to the end so that SelectionColor and SelectedText append the
@@ -526,20 +523,20 @@ namespace TALTEVIO
             this.richTextBox1.SelectionStart = this.richTextBox1.Text.Length;
             switch (ID)
             {
-                case 0:
+                case ID_Debug:
                     this.richTextBox1.SelectionColor = Color.SeaGreen;
                     break;
 
-                case 1:
+                case ID_Informacion:
                     this.richTextBox1.SelectionColor = Color.Black;
                     break;
 
-                case 2:
+                case ID_Warning:
                     this.richTextBox1.SelectionColor = Color.Blue;
                     break;
 
-                case 3:
-                case 4:
+                case ID_Error:
+                case ID_FatalError:
                     this.richTextBox1.SelectionColor = Color.Red;
                     break;
 
@@ -558,11 +555,9 @@ namespace TALTEVIO
 
         public void StopT()
         {
-            DateTime now = DateTime.Now;
-            RunLength = now.Subtract(StartTime);
+            RunLength = DateTime.Now.Subtract(StartTime);
             // For example, 1 min 5.042 s is shown as "StopT 1.5.042".
-            object[] objArray1 = new object[] { "StopT ", ((int) RunLength.TotalMinutes).ToString("#0"), '.', RunLength.Seconds.ToString("#0"), '.', RunLength.Milliseconds.ToString("000") };
-            this.DPC(string.Concat(objArray1));
+            this.DPC("StopT " + ((int) RunLength.TotalMinutes).ToString("#0") + '.' + RunLength.Seconds.ToString("#0") + '.' + RunLength.Milliseconds.ToString("000"));
         }
 
         private void timer1_Tick(object sender, EventArgs e)
