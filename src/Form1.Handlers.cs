@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Remoting.Metadata.W3cXsd2001;
 using System.Windows.Forms;
 
 namespace TALTEVIO
@@ -68,18 +69,14 @@ namespace TALTEVIO
 			// that reaches 0, and a counter left at 0 stays idle.
 			if (TO_PrCmd > 0)
 			{
-				int num = TO_PrCmd - 1;
-				TO_PrCmd = num;
-				if (num == 0)
+				if (--TO_PrCmd == 0)
 				{
 					FrmAlert.DPC_E("Таймаут выполнения команы адаптером");
 				}
 			}
 			if (TO_Ready > 0)
 			{
-				int num = TO_Ready - 1;
-				TO_Ready = num;
-				if (num == 0)
+				if (--TO_Ready == 0)
 				{
 					FrmAlert.DPC_E("Таймаут ожидания готовности принтера");
 					// A readiness timeout also closes the port, unlike the command timeouts.
@@ -88,9 +85,7 @@ namespace TALTEVIO
 			}
 			if (TO_RfCmd > 0)
 			{
-				int num = TO_RfCmd - 1;
-				TO_RfCmd = num;
-				if (num == 0)
+				if (--TO_RfCmd == 0)
 				{
 					FrmAlert.DPC_E("Таймаут выполнения команы считывателем");
 				}
@@ -100,9 +95,7 @@ namespace TALTEVIO
 			{
 				return;
 			}
-			int num2 = TO_Blinc - 1;
-			TO_Blinc = num2;
-			if (num2 == 0)
+			if (--TO_Blinc == 0)
 			{
 				// Outside service mode the counter stays at 0, which stops the blinking until
 				// something re-arms it.
@@ -536,58 +529,58 @@ namespace TALTEVIO
 
 		private void Cmbx_B_SelAbsPoz_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			short num = 0;
-			short num2 = 0;
+			short vert = 0;
+			short left = 0;
 			// With no selection (SelectedIndex -1) or an unlisted index, both values stay 0, the
 			// same as case 0.
 			switch (Cmbx_B_SelAbsPoz.SelectedIndex)
 			{
 			case 0:
-				num = 0;
-				num2 = 0;
+				vert = 0;
+				left = 0;
 				break;
 			case 1:
-				num = Prp.BLK_TopPoz;
-				num2 = Prp.BLK_LeftPoz;
+				vert = Prp.BLK_TopPoz;
+				left = Prp.BLK_LeftPoz;
 				break;
 			case 2:
-				num = Prp.BLK_VertPozPrBK;
-				num2 = Prp.BLK_HorPozPrBK;
+				vert = Prp.BLK_VertPozPrBK;
+				left = Prp.BLK_HorPozPrBK;
 				break;
 			case 3:
-				num = Prp.BLK_VertPozRdBK;
-				num2 = Prp.BLK_HorPozRdBK;
+				vert = Prp.BLK_VertPozRdBK;
+				left = Prp.BLK_HorPozRdBK;
 				break;
 			case 4:
-				num = Prp.BLT_TopPoz;
-				num2 = Prp.BLT_LeftPoz;
+				vert = Prp.BLT_TopPoz;
+				left = Prp.BLT_LeftPoz;
 				break;
 			case 5:
-				num = Prp.BLT_VertPozPrBK;
-				num2 = Prp.BLT_HorPozPrBK;
+				vert = Prp.BLT_VertPozPrBK;
+				left = Prp.BLT_HorPozPrBK;
 				break;
 			case 6:
-				num = Prp.BLT_VertPozRdBK;
-				num2 = Prp.BLT_HorPozRdBK;
+				vert = Prp.BLT_VertPozRdBK;
+				left = Prp.BLT_HorPozRdBK;
 				break;
 			case 7:
 				// Case 7 offsets the stored RFID search position by a fixed 1300 and has no
 				// horizontal part. A stored 1450 becomes 150, shown as 15.0.
-				num = (short)(Prp.BL_VertPozFindRF - 1300);
-				num2 = 0;
+				vert = (short)(Prp.BL_VertPozFindRF - 1300);
+				left = 0;
 				break;
 			case 8:
-				num = -22;
-				num2 = 0;
+				vert = -22;
+				left = 0;
 				break;
 			}
 			// Positions are stored in tenths and shown in whole units, e.g. a stored 125 shows as
 			// 12.5. Setting a NumericUpDown Value outside its Minimum and Maximum throws, so every
 			// value from the cases above, including the negative one in case 8, must fit the
 			// control ranges.
-			NUD_AbsPozVert.Value = (decimal)num / 10m;
-			NUD_AbsPozLeft.Value = (decimal)num2 / 10m;
-			NUD_B_PR_LeftPoz.Value = (decimal)num2 / 10m;
+			NUD_AbsPozVert.Value = vert / 10m;
+			NUD_AbsPozLeft.Value = left / 10m;
+			NUD_B_PR_LeftPoz.Value = left / 10m;
 		}
 
 		private void B_PR_ReadBAR_Click(object sender, EventArgs e)
@@ -817,22 +810,22 @@ namespace TALTEVIO
 			B_PR_LisLen.Enabled = false;
 			label_Answer.Text = "PR_LisLen       ";
 			FrmAlert.StartT();
-			int num = Pr_LisLen();
+			int len = Pr_LisLen();
 			FrmAlert.DPC("Answer - " + BufToHEX(AwB, 0, AwB_Length));
 			FrmAlert.StopT();
 			AnswerTxt = "ERROR - Нет листа";
 			// A negative result means no sheet, and it is still stored in LisLen below.
-			if (num >= 0)
+			if (len >= 0)
 			{
 				// The same scaling, e.g. 2400 gives 254.0.
-				AnswerTxt = "OK - Длина листа " + num + " точек  " + (num * 254 / 240 / 10f).ToString("F1") + " мм";
+				AnswerTxt = "OK - Длина листа " + len + " точек  " + (len * 254 / 240 / 10f).ToString("F1") + " мм";
 				// On the old adapter the length text is replaced even when a value came back.
 				if (OldAdpVer_FLG)
 				{
 					AnswerTxt = "OK - Длина листа не определена";
 				}
 			}
-			LisLen = num;
+			LisLen = len;
 			label_Answer.Text += AnswerTxt;
 			DispPrStatus();
 			B_PR_LisLen.Enabled = true;
@@ -856,8 +849,7 @@ namespace TALTEVIO
 				// Throws on any non-hex character, which is handled in the catch below. The button
 				// is then enabled again there, because the line that enables it in the try block
 				// is skipped.
-				System.Runtime.Remoting.Metadata.W3cXsd2001.SoapHexBinary soapHexBinary = System.Runtime.Remoting.Metadata.W3cXsd2001.SoapHexBinary.Parse(stringBuilder.ToString());
-				byte[] value = soapHexBinary.Value;
+				byte[] value = SoapHexBinary.Parse(stringBuilder.ToString()).Value;
 				stringBuilder.Remove(0, stringBuilder.Length);
 				for (int i = 0; i < value.Length; i++)
 				{
@@ -876,27 +868,27 @@ namespace TALTEVIO
 				{
 					FrmAlert.DPC_I("RF_Status - " + RF_Status.ToString("X2"));
 					AnswerTxt = "OK - " + RF_Status.ToString("X2") + "  " + AnswerTxt;
-					string text = "";
+					string hex = "";
 					// Dumps the reply frame the same way for success and error. Only the status
 					// text and log level differ.
 					for (int j = 0; j < AnswLen; j++)
 					{
-						text = text + " " + AnswerKadr[j].ToString("X2");
+						hex = hex + " " + AnswerKadr[j].ToString("X2");
 					}
 					textBox_Send.SelectionStart = textBox_Send.Text.Length;
-					textBox_Send.SelectedText = text + "\r\n";
+					textBox_Send.SelectedText = hex + "\r\n";
 				}
 				else
 				{
 					FrmAlert.DPC_E("RF_Status - " + RF_Status.ToString("X2"));
 					AnswerTxt = "ERROR - " + RF_Status.ToString("X2") + "  " + AnswerTxt;
-					string text2 = "";
+					string hex = "";
 					for (int k = 0; k < AnswLen; k++)
 					{
-						text2 = text2 + " " + AnswerKadr[k].ToString("X2");
+						hex = hex + " " + AnswerKadr[k].ToString("X2");
 					}
 					textBox_Send.SelectionStart = textBox_Send.Text.Length;
-					textBox_Send.SelectedText = text2 + "\r\n";
+					textBox_Send.SelectedText = hex + "\r\n";
 				}
 				label_Answer.Text += AnswerTxt;
 				B_RF_Send.Enabled = true;
