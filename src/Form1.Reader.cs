@@ -58,8 +58,7 @@ namespace TALTEVIO
 		}
 		private void Rf_ReadBlock()
 		{
-			string sParm0;
-			sParm0 = Par[0];
+			string sParm0 = Par[0];
 			// RF_Find reads the search timeout from Par[0], so the caller's value is saved and
 			// forced to 1 for the search, then restored.
 			Par[0] = "1";
@@ -91,8 +90,7 @@ namespace TALTEVIO
 		}
 		private void Rf_WriteBlock()
 		{
-			string sParm0;
-			sParm0 = Par[0];
+			string sParm0 = Par[0];
 			Par[0] = "1";
 			RF_Find();
 			if(AwB[0] != 0) return;
@@ -131,8 +129,8 @@ namespace TALTEVIO
 				Rf_WriteBlock();
 				if(AwB[0] != 0) return;
 				FrmAlert.DPC_I("2 Сохранить записанное буфер");
-				byte[] SaveBlockBuf = new byte[16];
-				System.Buffer.BlockCopy(BlockBuf, 0, SaveBlockBuf, 0, 16);
+				byte[] SavedBlockBuf = new byte[16];
+				System.Buffer.BlockCopy(BlockBuf, 0, SavedBlockBuf, 0, 16);
 				FrmAlert.DPC_I("3 Прочитать блок");
 				VtRf_SelectKey(2);
 				byte S = Byte.Parse(Par[0]);
@@ -152,7 +150,7 @@ namespace TALTEVIO
 				// The block read back replaces BlockBuf, so the written copy kept in step 2 is
 				// compared against it.
 				System.Buffer.BlockCopy(AnswerKadr, 4, BlockBuf, 0, 16);
-				if((SaveBlockBuf.SequenceEqual(BlockBuf)))
+				if((SavedBlockBuf.SequenceEqual(BlockBuf)))
 				{
 					FrmAlert.DPC_I("COMPARE - OK");
 					AnswerTxt = "Запись и проверка блока OK";
@@ -401,8 +399,7 @@ namespace TALTEVIO
 		// ********* Чтение Z-Зона *********************
 		private void RF_ReadZ()
 		{
-			string sParm0;
-			sParm0 = Par[0];
+			string sParm0 = Par[0];
 			Par[0] = "1";
 			RF_Find();
 			if(AwB[0] != 0) return;
@@ -618,9 +615,8 @@ namespace TALTEVIO
 				}
 			}
 			MapTabLen = k;
-			string Stx = "Зона записи/чтения в секторах [" + Prp.MI_FirstSect.ToString() + " - " + Prp.MI_LastSect.ToString() +
-				"]\rРазмер зоны записи/чтения " + MapTabLen.ToString() + " байтов \r\n";
-			FrmAlert.DPC(Stx);
+			FrmAlert.DPC("Зона записи/чтения в секторах [" + Prp.MI_FirstSect.ToString() + " - " + Prp.MI_LastSect.ToString() +
+				"]\rРазмер зоны записи/чтения " + MapTabLen.ToString() + " байтов \r\n");
 		}
 		//=========================================
 		private void ReaderSetKeys()
@@ -732,8 +728,7 @@ namespace TALTEVIO
 		private void CLSCRF_GetState()
 		{
 			byte[] OutBuf = new byte[] { 14 };
-			byte[] TxBuf;
-			TxBuf = OutBuf; RF_CommandOut(10, ref TxBuf);
+			RF_CommandOut(10, ref OutBuf);
 			if(RF_Status == 0)
 			{
 				// Information
@@ -750,30 +745,26 @@ namespace TALTEVIO
 		private void CLSCRF_Mfrc_On()
 		{
 			byte[] OutBuf = new byte[] { 16 };
-			byte[] TxBuf;
-			TxBuf = OutBuf; RF_CommandOut(10, ref TxBuf);
+			RF_CommandOut(10, ref OutBuf);
 
 		}
 
 		private void CLSCRF_Mfrc_Off()
 		{
 			byte[] OutBuf = new byte[] { 4, 0, 1 };
-			byte[] TxBuf;
-			TxBuf = OutBuf; RF_CommandOut(10, ref TxBuf);
+			RF_CommandOut(10, ref OutBuf);
 		}
 
 		private void CLSCRF_Get_Mfrc_Version()
 		{
 			byte[] OutBuf = new byte[] { 100 };
-			byte[] TxBuf;
-			TxBuf = OutBuf; RF_CommandOut(10, ref TxBuf);
+			RF_CommandOut(10, ref OutBuf);
 		}
 
 		private void CLSCRF_Get_Mfrc_Serial_Number()
 		{
 			byte[] OutBuf = new byte[] { 34 };
-			byte[] TxBuf;
-			TxBuf = OutBuf; RF_CommandOut(10, ref TxBuf);
+			RF_CommandOut(10, ref OutBuf);
 		}
 
 		private void CLSCRF_Mfrc_Rf_Off_On(Int16 Delay)
@@ -788,7 +779,6 @@ namespace TALTEVIO
 		private void CLSCRF_Mfrc_Set_Rf_Mode(byte bRfMode, byte bBrSend, byte bBrReceive)
 		{
 			byte[] OutBuf = new byte[] { 81, 0 };
-			byte[] TxBuf;
 			switch(bRfMode)
 			{
 				case 0:
@@ -804,25 +794,23 @@ namespace TALTEVIO
 			// Only bits 0-1 of the send rate and bits 2-3 of the receive rate are kept, so neither
 			// can overwrite the mode bits.
 			OutBuf[1] = (byte)(OutBuf[1] | ((bBrSend & 0x03) | (bBrReceive & 0x0C)));
-			TxBuf = OutBuf; RF_CommandOut(10, ref TxBuf);
+			RF_CommandOut(10, ref OutBuf);
 		}
 
 		private void CLSCRF_Sound(byte nBeepCount)
 		{
 			byte[] OutBuf = new byte[] { 5, 0 };
-			byte[] TxBuf;
 			OutBuf[1] = nBeepCount;
-			TxBuf = OutBuf; RF_CommandOut(10, ref TxBuf);
+			RF_CommandOut(10, ref OutBuf);
 		}
 
 		private void CLSCRF_Led(byte bBlinkColor, byte bBlinkCount, byte bPostColor)
 		{
 			byte[] OutBuf = new byte[] { 7, 0, 0, 0 };
-			byte[] TxBuf;
 			OutBuf[1] = bBlinkColor;
 			OutBuf[2] = bBlinkCount;
 			OutBuf[3] = bPostColor;
-			TxBuf = OutBuf; RF_CommandOut(10, ref TxBuf);
+			RF_CommandOut(10, ref OutBuf);
 		}
 
 		private void CLSCRF_Activate_Idle_A()
@@ -857,9 +845,8 @@ namespace TALTEVIO
 		private void CLSCRF_Halt_A()
 		{
 			byte[] OutBuf = new byte[] { 29 };
-			byte[] TxBuf;
 
-			TxBuf = OutBuf; RF_CommandOut(100, ref TxBuf);
+			RF_CommandOut(100, ref OutBuf);
 		}
 
 		//------------------------------------------------
@@ -868,7 +855,7 @@ namespace TALTEVIO
 			try {
 				byte[] TxBuf = new byte[U_Len + 2];
 				TxBuf[0] = 68; TxBuf[1] = U_Len;
-				Array.ConstrainedCopy(UID, 0, TxBuf, 2, (int)U_Len);
+				Array.ConstrainedCopy(UID, 0, TxBuf, 2, U_Len);
 
 				RF_CommandOut(100, ref TxBuf);
 				if(RF_Status == 0)
@@ -920,7 +907,7 @@ namespace TALTEVIO
 		{
 			try {
 				byte[] TxBuf = new byte[19];
-				TxBuf[0] = 24; TxBuf[1] = (byte)0x60;
+				TxBuf[0] = 24; TxBuf[1] = 0x60;
 				UID4.CopyTo(TxBuf, 2);
 				CodedKey.CopyTo(TxBuf, 6);
 				// Authentication uses the first block of the sector, and AuthSect records which
@@ -966,9 +953,7 @@ namespace TALTEVIO
 				TxBuf[0] = 26;
 				TxBuf[1] = (byte)AbsBlock;
 				BlockBuf.CopyTo(TxBuf, 2);
-				string rx;
-				rx = "AbsBlock-" + AbsBlock + " Sektor-" + (AbsBlock / 4) + " Block-" + (AbsBlock % 4) + " <" + oEnc1251.GetString(BlockBuf) + ">";
-				FrmAlert.DPC(rx);
+				FrmAlert.DPC("AbsBlock-" + AbsBlock + " Sektor-" + (AbsBlock / 4) + " Block-" + (AbsBlock % 4) + " <" + oEnc1251.GetString(BlockBuf) + ">");
 				RF_CommandOut(100, ref TxBuf);
 			}
 			catch(Exception e)
