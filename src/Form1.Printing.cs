@@ -1,12 +1,8 @@
-#region
-
 using System;
 using System.IO;
 using System.Resources;
 using System.Text;
 using System.Windows.Forms;
-
-#endregion
 
 namespace TALTEVIO
 {
@@ -203,7 +199,7 @@ private void PR_PrintD()
 
 #endregion
 
-#region PR_LeftPozD
+#region PR_LeftPoz
 
 private void PR_LeftPoz()
 {
@@ -637,7 +633,7 @@ private void PR_BARprint()
 {
     // Par[0] - штрих код 13 позиций
 
-    string LeftString = "";
+    string BarString = "";
 
     // Only 13-character barcodes are accepted. Anything else is rejected before a command is sent.
     if (Par[0].Length != 13)
@@ -650,11 +646,11 @@ private void PR_BARprint()
         return;
     }
 
-    LeftString = "\x1C\"4" + Par[0] + "\"";
-    byte[] LeftCommand = oEnc1251.GetBytes(LeftString);
+    BarString = "\x1C\"4" + Par[0] + "\"";
+    byte[] BarCommand = oEnc1251.GetBytes(BarString);
 
     // если ошибка - закончить
-    if (!OutCommandToPrAd(50, LeftCommand))
+    if (!OutCommandToPrAd(50, BarCommand))
     {
         return;
     }
@@ -926,9 +922,9 @@ private void PR_LoadBlank()
     try
     {
         // The file gets the answer without the status byte in AwB[0].
-        byte[] ZonaBuf = new byte[AwB_Length - 1];
-        Buffer.BlockCopy(AwB, 1, ZonaBuf, 0, ZonaBuf.Length);
-        File.WriteAllBytes(INP_FileName, ZonaBuf);
+        byte[] InpBuf = new byte[AwB_Length - 1];
+        Buffer.BlockCopy(AwB, 1, InpBuf, 0, InpBuf.Length);
+        File.WriteAllBytes(INP_FileName, InpBuf);
     }
     catch (Exception ex)
     {
