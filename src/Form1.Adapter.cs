@@ -214,7 +214,7 @@ namespace TALTEVIO
         private void LoadDefParModePrint()
         {
             Cmbx_SP_Rate.Text = "115200"; Cmbx_SP_DataBits.Text = "8"; Cmbx_SP_Parity.Text = "None"; Cmbx_SP_StopBits.Text = "one"; Cmbx_SP_FlowCtrl.Text = "RequestToSend";
-            Cmbx_SP_DTR.SelectedIndex = 0; Cmbx_SP_RTS.SelectedIndex = 1; Cmbx_SP_Mode.SelectedIndex = (int)0x01;
+            Cmbx_SP_DTR.SelectedIndex = 0; Cmbx_SP_RTS.SelectedIndex = 1; Cmbx_SP_Mode.SelectedIndex = 0x01;
         }
         private void LoadDefParModeRFID()
         {

@@ -161,7 +161,7 @@ namespace TALTEVIO
             try
             {
                 serialPort1.Write(OutKadrBuf, 0, SpOutBufCount);
-                DumpBufShort(HeadOut[(int)Prp.SP_Mode], OutKadrBuf, 0, SpOutBufCount);
+                DumpBufShort(HeadOut[Prp.SP_Mode], OutKadrBuf, 0, SpOutBufCount);
                 return true;
             }
             catch (Exception ex)
@@ -583,11 +583,10 @@ namespace TALTEVIO
                     string mes = "Прекрашена работа программы <S_Print>\n Папка " + ExDir + " не найдена";
                     string cap = "<S_Print>";
                     MessageBoxButtons buttons = MessageBoxButtons.OK;
-                    DialogResult result;
                     MessageBoxIcon icon = MessageBoxIcon.Error;
 
                     // Displays the MessageBox.
-                    result = MessageBox.Show(mes, cap, buttons, icon);
+                    MessageBox.Show(mes, cap, buttons, icon);
                     return false;
                 }
             }

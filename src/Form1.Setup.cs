@@ -14,8 +14,8 @@ namespace TALTEVIO
 
         private void B_FindBarK_Click(object sender, EventArgs e)
         {
-            Int16 Horz;
-            Int16 Horz_step = 5;
+            Int16 Vert;
+            Int16 Vert_step = 5;
 
             // The controls stay disabled during the blocking printer exchange so that a second
             // search cannot start. Every return path re-enables them.
@@ -28,9 +28,9 @@ namespace TALTEVIO
             // direction and any other item a negative one. For example, 12.5 selected with index 1
             // gives -125.
             if (CmBx_kFndBarVertPoz.SelectedIndex == 0)
-                Horz = (Int16)(NUD_kFndBarVertPoz.Value * 10);
+                Vert = (Int16)(NUD_kFndBarVertPoz.Value * 10);
             else
-                Horz = (Int16)(-NUD_kFndBarVertPoz.Value * 10);
+                Vert = (Int16)(-NUD_kFndBarVertPoz.Value * 10);
 
 
             label_Answer.Text = "Запрос состояния принтера";
@@ -74,7 +74,7 @@ namespace TALTEVIO
             for (CheckCount = 0; CheckCount < 10; CheckCount++)
             {
                 label_Answer.Text = "Переход в позицию считывания штрихового кода";
-                Par[0] = Convert.ToString(Horz);
+                Par[0] = Convert.ToString(Vert);
                 Par[1] = Convert.ToString(Prp.BLK_HorPozRdBK);
                 PR_AbsPoz();
                 label_Answer.Text = AnswerTxt;
@@ -88,12 +88,12 @@ namespace TALTEVIO
                 }
 
                 label_Answer.Text = "Считывания штрихового кода в позиции "
-                    + ((decimal)Math.Abs(Horz) / 10).ToString("0.0") + "мм " + CmBx_kFndBarVertPoz.Text;
+                    + ((decimal)Math.Abs(Vert) / 10).ToString("0.0") + "мм " + CmBx_kFndBarVertPoz.Text;
                 PR_BARread();
                 if (AwB[0] == 0)
                     break;
 
-                Horz -= Horz_step;
+                Vert -= Vert_step;
             }
 
             // After the loop, a nonzero first byte means every try failed. This is either a failed
@@ -109,14 +109,14 @@ namespace TALTEVIO
             }
 
             label_Answer.Text = "Штриховой код считан - " + oEnc1251.GetString(AwB, 1, AwB_Length - 1);
-            // The search loop leaves Horz at the position where the barcode was read. This form
+            // The search loop leaves Vert at the position where the barcode was read. This form
             // type then moves a further 35 tenths (3.5 mm) toward negative positions. For example,
             // starting at 12.0 mm with the first choice selected gives 120, 115, 110; a read at
             // 110 gives a recommendation of 75, or 7.5 mm.
-            Horz -= 35;
+            Vert -= 35;
 
             String mess = "Рекомендуемая позиция считывания\n";
-            mess += ((decimal)Math.Abs(Horz) / 10).ToString("0.0") + "мм ";
+            mess += ((decimal)Math.Abs(Vert) / 10).ToString("0.0") + "мм ";
             mess += CmBx_kFndBarVertPoz.Text + ".\n\n";
             mess += "Сохранить позицию считывания?";
             decimal NUD_Value;
@@ -124,11 +124,10 @@ namespace TALTEVIO
             string caption = "Сохранение изменений";
             MessageBoxIcon icon = MessageBoxIcon.Question;
             MessageBoxButtons buttons = MessageBoxButtons.YesNo;
-            DialogResult result;
-            result = MessageBox.Show(mess, caption, buttons, icon);
+            DialogResult result = MessageBox.Show(mess, caption, buttons, icon);
             if (result == DialogResult.Yes)
             {
-                Prp.BLK_VertPozRdBK = Horz;
+                Prp.BLK_VertPozRdBK = Vert;
 
                 // The sign is split into the combo choice and the magnitude, because the numeric
                 // box holds only the distance in mm.
@@ -171,17 +170,17 @@ namespace TALTEVIO
 
         private void B_FindBarT_Click(object sender, EventArgs e)
         {
-            Int16 Horz;
-            Int16 Horz_step = 5;
+            Int16 Vert;
+            Int16 Vert_step = 5;
 
             B_ReadBarT.Enabled = false;
             B_FindBarT.Enabled = false;
             panel_TrbCtrl.Enabled = false;
 
             if (CmBx_tFndBarVertPoz.SelectedIndex == 0)
-                Horz = (Int16)(NUD_tFndBarVertPoz.Value * 10);
+                Vert = (Int16)(NUD_tFndBarVertPoz.Value * 10);
             else
-                Horz = (Int16)(-NUD_tFndBarVertPoz.Value * 10);
+                Vert = (Int16)(-NUD_tFndBarVertPoz.Value * 10);
 
 
             label_Answer.Text = "Запрос состояния принтера";
@@ -222,7 +221,7 @@ namespace TALTEVIO
             for (CheckCount = 0; CheckCount < 20; CheckCount++)
             {
                 label_Answer.Text = "Переход в позицию считывания штрихового кода";
-                Par[0] = Convert.ToString(Horz);
+                Par[0] = Convert.ToString(Vert);
                 Par[1] = Convert.ToString(Prp.BLT_HorPozRdBK);
                 PR_AbsPoz();
                 label_Answer.Text = AnswerTxt;
@@ -236,12 +235,12 @@ namespace TALTEVIO
                 }
 
                 label_Answer.Text = "Считывания штрихового кода в позиции "
-                    + ((decimal)Math.Abs(Horz) / 10).ToString("0.0") + "мм " + CmBx_tFndBarVertPoz.Text;
+                    + ((decimal)Math.Abs(Vert) / 10).ToString("0.0") + "мм " + CmBx_tFndBarVertPoz.Text;
                 PR_BARread();
                 if (AwB[0] == 0)
                     break;
 
-                Horz -= Horz_step;
+                Vert -= Vert_step;
             }
 
             if (AwB[0] != 0)
@@ -257,10 +256,10 @@ namespace TALTEVIO
             label_Answer.Text = "Штриховой код считан - " + oEnc1251.GetString(AwB, 1, AwB_Length - 1);
             // This form type moves only a further 5 tenths (0.5 mm) past the read position. For
             // example, a read at 110 gives a recommendation of 105, or 10.5 mm.
-            Horz -= 5;
+            Vert -= 5;
 
             String mess = "Рекомендуемая позиция считывания\n";
-            mess += ((decimal)Math.Abs(Horz) / 10).ToString("0.0") + "мм ";
+            mess += ((decimal)Math.Abs(Vert) / 10).ToString("0.0") + "мм ";
             mess += CmBx_tFndBarVertPoz.Text + ".\n\n";
             mess += "Сохранить позицию считывания?";
             decimal NUD_Value;
@@ -268,11 +267,10 @@ namespace TALTEVIO
             string caption = "Сохранение изменений";
             MessageBoxIcon icon = MessageBoxIcon.Question;
             MessageBoxButtons buttons = MessageBoxButtons.YesNo;
-            DialogResult result;
-            result = MessageBox.Show(mess, caption, buttons, icon);
+            DialogResult result = MessageBox.Show(mess, caption, buttons, icon);
             if (result == DialogResult.Yes)
             {
-                Prp.BLT_VertPozRdBK = Horz;
+                Prp.BLT_VertPozRdBK = Vert;
 
                 NUD_Value = (decimal)Prp.BLT_VertPozRdBK / 10;
                 if (NUD_Value < 0)
@@ -399,10 +397,7 @@ namespace TALTEVIO
 
             try
             {
-                bool exist;
-
-                exist = cfg.KeyExists(textBox_Section.Text, textBox_Key.Text);
-                label_Answer.Text += exist.ToString();
+                label_Answer.Text += cfg.KeyExists(textBox_Section.Text, textBox_Key.Text).ToString();
             }
             catch (Exception err)
             {
@@ -529,7 +524,7 @@ namespace TALTEVIO
                 case 16:
                     return Prp.BLK_VertPozRdBK.ToString();
                 case 17:
-                    return Prp.BLK_HorPozPrBK.ToString(); ;
+                    return Prp.BLK_HorPozPrBK.ToString();
 
                 case 18:
                     return Prp.BL_LQ_TypeFLG.ToString();
@@ -550,7 +545,7 @@ namespace TALTEVIO
                     return Prp.AL_LogLevel.ToString();
 
                 case 24:
-                    return Prp.AL_ShowLevel.ToString(); ;
+                    return Prp.AL_ShowLevel.ToString();
 
                 case 25:
                     return Prp.AL_Form_Widht.ToString();
@@ -733,7 +728,6 @@ namespace TALTEVIO
                 LoadAllUsersIni();
 
                 string key;
-                int val;
                 string sec = "AllUsersPAR";
                 // LoadAllUsersIni re-adds the handler before it returns, so it is removed here
                 // after that call. This keeps the loop below from refreshing the edit boxes on
@@ -744,12 +738,10 @@ namespace TALTEVIO
                     checkedListBox1.SelectedIndex = i;
                     key = checkedListBox1.SelectedItem.ToString();
 
-                    val = i;
-
                     // If parsing throws, the catch below ends the loop, so later checked keys keep
                     // their old values while earlier ones are already applied.
-                    SetCommonPar(val, cfg.Read(sec, key));
-                    LoadParVal(val);
+                    SetCommonPar(i, cfg.Read(sec, key));
+                    LoadParVal(i);
                 }
 
                 label_Answer.Text = "LoadAllUsers Setting  OK";

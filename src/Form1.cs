@@ -10,8 +10,6 @@ using System.IO.Ports;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-using TALTEVIO;
-
 namespace TALTEVIO
 {
    public partial class Form1 : System.Windows.Forms.Form
@@ -557,7 +555,7 @@ namespace TALTEVIO
                           DateTime.Now.ToLongTimeString( ) );
       
             FrmAlert.DPC( App_Path );
-            FrmAlert.DPC( "Версия: " + Application.ProductVersion.ToString( ) );
+            FrmAlert.DPC( "Версия: " + Application.ProductVersion );
 //............................. 
             CreateMapTab( );
 //.............................
